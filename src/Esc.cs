@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Esc : MonoBehaviour
+{
+    public Esc()
+    {
+
+    }
+    void Update()
+    {
+        // Escape loads whichever scene Status.previousScene names.
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            Debug.Log("1");
+            SceneManager.fLoadScene(Status.previousScene);
+        }
+    }
+}

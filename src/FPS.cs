@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Draws fpsText in the top-left corner and stays alive across scene loads.
+/// </summary>
+public class FPS : MonoBehaviour
+{
+    public static string fpsText = string.Empty;
+    // Use this for initialization
+    void Start()
+    {
+        DontDestroyOnLoad(this.gameObject);
+    }
+
+    void fFPS()
+    {
+		
+    }
+
+    void OnGUI()
+    {
+        GUI.Label(new Rect(20, 10, 200, 50), "<size=30><color=#ff0055>" + fpsText + "</color></size>");
+    }
+}

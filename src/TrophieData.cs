@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TrophieData
+{
+    public string key;
+    public int amountToGet;
+    public int reward;
+    public Sprite sprite;
+}
