@@ -27,6 +27,7 @@ public class Date
         // day later.
         if (!File.Exists(path + "/Date.xml"))
         {
+            Directory.CreateDirectory(path);
             XmlTextWriter writer = new XmlTextWriter(path + "/Date.xml", System.Text.Encoding.UTF8);
             writer.WriteStartDocument();
             writer.WriteStartElement("Time");

@@ -72,7 +72,7 @@ public class GriddleCell : MonoBehaviour
 
 	private void Awake()
 	{
-		cellPainter = new GriddleCellPainter(this);
+		cellPainter = Status.isMobile ? (ICell)new GriddleCellPainterMobile(this) : new GriddleCellPainter(this);
 	}
 
     /// <summary>

@@ -56,9 +56,8 @@ public class GriddleFinish : MonoBehaviour {
 
 	private IEnumerator fDecrementVolume() {
 
-		// The stop point is taken from the sound volume; music fades until it reaches half of that
-		// value.
-		float cashedMusickVolume = Options.SoundVolume;
+		// The music fades until it reaches half of its volume.
+		float cashedMusickVolume = Options.MusicVolume;
 
 		while(Options.MusicVolume > cashedMusickVolume/2f) {
 			Options.MusicVolume -= decrementMusick * Time.deltaTime;

@@ -63,10 +63,8 @@ public class ProfilerLoader : ProfilerData
 
         XmlElement node = (XmlElement)player[settings_NodeName];
 
-        // Sound attribute goes into MusicVolume and music into SoundVolume; both default to 0.5,
-        // so new profiles look the same either way.
-        Options.MusicVolume = Convert.ToSingle(node.GetAttribute(settings_Sound_AttributeName));
-        Options.SoundVolume = Convert.ToSingle(node.GetAttribute(settings_Music_AttributeName));
+        Options.SoundVolume = Convert.ToSingle(node.GetAttribute(settings_Sound_AttributeName));
+        Options.MusicVolume = Convert.ToSingle(node.GetAttribute(settings_Music_AttributeName));
         Options.FullScreen = Convert.ToBoolean(node.GetAttribute(settings_Screen_AttributeName));
         Options.GameCursor = Convert.ToBoolean(node.GetAttribute(settings_Cursor_AttributeName));
         Options.fLoadCursor();
@@ -171,6 +169,7 @@ public class ProfilerLoader : ProfilerData
         Tutorial_Controller.getPage = Convert.ToInt32(node.GetAttribute(levels_tutorialPage));
         Tutorial_Controller.getPage2 = Convert.ToInt32(node.GetAttribute(levels_tutorialPage2));
         Tutorial_Controller.getPage3 = Convert.ToInt32(node.GetAttribute(levels_tutorialPage3));
+        Shop_ButtonEngine.hintBuyed = fLoadTutorialHint() == 1;
     }
     public static int fLoadTutorialHint() {
         XmlNode player = ProfilerSystems.fGetNodeOfSelectProfile();

@@ -2,16 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// One page-indicator dot in the gallery.
-/// </summary>
-[System.Serializable]
-public class Pagin
-{
-	public GameObject obj;
-	public RectTransform rect;
-	public Image img;
-}
-/// <summary>
 /// Paged trophy gallery. FixedUpdate only runs while a page scroll is in progress.
 /// </summary>
 public class TrophiesRoom : MonoBehaviour, ISwipe

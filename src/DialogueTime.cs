@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// The pack and level after which a dialogue plays.
+/// </summary>
+[Serializable]
+public class DialogueTime
+{
+    public int pack;
+    public int level;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A script subscribed to the shop's purchases.
+/// </summary>
+public interface IBuy
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Checks the painted board against the clues.
+/// </summary>
+public interface IValidation
+{
+    void fValidate();
+}
