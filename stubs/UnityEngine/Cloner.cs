@@ -64,7 +64,7 @@ namespace UnityEngine
                 bool engine = t.Assembly == typeof(Cloner).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!engine && !Serialized(f)) continue;
+                    if (engine ? !Serializable(f.FieldType) : !Serialized(f)) continue;
                     f.SetValue(to, Copy(f.GetValue(from), map));
                 }
             }

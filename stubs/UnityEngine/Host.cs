@@ -102,7 +102,16 @@ namespace UnityEngine
 
         internal static void Register(GameObject go) { objects.Add(go); }
 
-        internal static IEnumerable<GameObject> Live()
+        /// <summary>The objects at the top of the hierarchy, in creation order.</summary>
+        public static List<GameObject> Roots()
+        {
+            List<GameObject> list = new List<GameObject>();
+            foreach (GameObject go in Live()) if (go.transform.parent == null) list.Add(go);
+            return list;
+        }
+
+        /// <summary>Every live object, in creation order.</summary>
+        public static IEnumerable<GameObject> Live()
         {
             foreach (GameObject go in objects.ToArray()) if (!go.destroyed) yield return go;
         }

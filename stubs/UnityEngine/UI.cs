@@ -1,6 +1,7 @@
 // A stand-in for the Unity engine (not Unity's code): the UI, its pointer events and TextMeshPro.
 // Each keeps what the scripts set, so that the host can read it back.
 using UnityEngine.EventSystems;
+using UnityEngine.Events;
 
 namespace UnityEngine.UI
 {
@@ -40,8 +41,13 @@ namespace UnityEngine.UI
     public class Slider : Selectable
     {
         public float minValue, maxValue = 1;
+        public readonly UnityEvent<float> onValueChanged = new UnityEvent<float>();
         float current;
-        public float value { get { return current; } set { current = Mathf.Clamp(value, minValue, maxValue); } }
+        public float value
+        {
+            get { return current; }
+            set { float old = current; current = Mathf.Clamp(value, minValue, maxValue); if (old != current) onValueChanged.Invoke(current); }
+        }
     }
 
     public class Scrollbar : Selectable
@@ -53,12 +59,16 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable
     {
-        public bool isOn;
+        public readonly UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
+        bool on;
+        public bool isOn { get { return on; } set { if (on != value) { on = value; onValueChanged.Invoke(value); } } }
     }
 
     public class InputField : Selectable
     {
-        public string text = string.Empty;
+        public readonly UnityEvent<string> onValueChanged = new UnityEvent<string>();
+        string current = string.Empty;
+        public string text { get { return current; } set { if (current != value) { current = value ?? string.Empty; onValueChanged.Invoke(current); } } }
         public int caretPosition;
         public bool isFocused;
         public void ActivateInputField() { isFocused = true; }
@@ -113,4 +123,17 @@ namespace TMPro
 
     public class TextMeshPro : TMP_Text { }
     public class TextMeshProUGUI : TMP_Text { }
+}
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    /// <summary>An event that the host wires as a scene would wire it in the inspector.</summary>
+    public class UnityEvent<T0>
+    {
+        readonly System.Collections.Generic.List<UnityAction<T0>> listeners = new System.Collections.Generic.List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
+        public void Invoke(T0 arg0) { foreach (UnityAction<T0> call in listeners.ToArray()) call(arg0); }
+    }
 }

@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs the game as the example does, with the profiles and the data folder in a fresh temporary
+/// folder for each test.
+/// </summary>
+public static class Play
+{
+    public static string Home;
+
+    /// <summary>A fresh engine and save folder; no scene loaded yet.</summary>
+    public static void Fresh()
+    {
+        Home = Path.Combine(Path.GetTempPath(), "nonogram-tests", Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(Home, "Game_Data"));
+        Directory.CreateDirectory(Path.Combine(Home, "config"));
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
+        Application.dataPath = Path.Combine(Home, "Game_Data");
+        Host.Reset();
+        SceneBuilders.Register();
+    }
+
+    /// <summary>The game from its first scene, as the example starts it.</summary>
+    public static void Start()
+    {
+        Fresh();
+        Host.LoadScene("Splash");
+    }
+
+    /// <summary>The loader scene's first frame: platform, strings, header, numbers and trophies set.</summary>
+    public static void Loaded()
+    {
+        Fresh();
+        Host.LoadScene(Scenes.loader);
+        Host.Frame();
+    }
+
+    /// <summary>Carries out example commands; returns what they printed.</summary>
+    public static string Do(params string[] lines)
+    {
+        StringBuilder sb = new StringBuilder();
+        foreach (string line in lines) sb.AppendLine(Commands.Execute(line));
+        return sb.ToString();
+    }
+
+    public static string SaveFolder { get { return ProfilerData.myPath; } }
+}
