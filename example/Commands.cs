@@ -186,13 +186,15 @@ public static class Commands
         foreach (Component c in go.GetComponents<Component>())
         {
             string off = c is Behaviour b && !b.enabled ? " off" : string.Empty;
-            if (c is Image img) parts.Add("image " + Name(img.sprite) + off + (img.fillAmount < 1 ? " fill " + img.fillAmount.ToString("0.00", CultureInfo.InvariantCulture) : string.Empty) + Alpha(img.color));
+            if (c is Text txt && txt.color != Color.white) parts.Add("colour " + Hex(txt.color) + off);
+            else if (c is Image img) parts.Add("image " + Name(img.sprite) + off + (img.fillAmount < 1 ? " fill " + img.fillAmount.ToString("0.00", CultureInfo.InvariantCulture) : string.Empty) + Alpha(img.color));
             else if (c is SpriteRenderer sr) parts.Add("sprite " + Name(sr.sprite) + off + Alpha(sr.color));
             else if (c is TMP_Text tmp) parts.Add("colour " + Hex(tmp.color) + off);
             else if (c is Button btn) parts.Add(btn.interactable ? "button" : "button disabled");
             else if (c is Slider sl) parts.Add("slider " + sl.value.ToString("0.00", CultureInfo.InvariantCulture));
             else if (c is Toggle tg) parts.Add("toggle " + (tg.isOn ? "on" : "off"));
             else if (c is Animator an && an.state.Length > 0) parts.Add("playing " + an.state + off);
+            else if (c is Camera cam) parts.Add("camera size " + cam.orthographicSize.ToString("0.00", CultureInfo.InvariantCulture));
             else if (c is Collider2D || c is Collider) parts.Add("collider" + off);
             else if (c is MonoBehaviour && off.Length > 0) parts.Add(c.GetType().Name + off);
         }

@@ -41,6 +41,22 @@ public static class Play
         Host.Frame();
     }
 
+    /// <summary>The game started and waited into the main menu.</summary>
+    public static void ToMenu()
+    {
+        Start();
+        Host.RunSeconds(12);
+    }
+
+    /// <summary>Quits and starts the game again over the same save folder.</summary>
+    public static void Restart()
+    {
+        Host.Reset();
+        SceneBuilders.Register();
+        Host.LoadScene("Splash");
+        Host.RunSeconds(12);
+    }
+
     /// <summary>Carries out example commands; returns what they printed.</summary>
     public static string Do(params string[] lines)
     {

@@ -55,6 +55,7 @@ namespace UnityEngine
             Input.Reset();
             Application.Reset();
             Time.timeScale = 1;
+            Screen.SetResolution(1920, 1080, true);
         }
 
         /// <summary>Loads a scene at once: every object not kept is destroyed and the scene's builder runs.</summary>
