@@ -9,8 +9,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The host: starts the game at its first scene and carries out typed commands on the engine's
-/// loop. Input commands (over, press, release, key, scroll, pointer) also run one frame, so that
-/// the game sees them at once.
+/// loop. Input commands (over, press, release, key, scroll, pointer) and call also run one frame,
+/// so that the game sees them at once.
 /// </summary>
 public static class Commands
 {
@@ -75,8 +75,20 @@ public static class Commands
         GameObject go = Find(name);
         if (go == null) return "no active object " + name;
         Host.pointer = go;
+        Input.mousePosition = ScreenPoint(go);
         Host.Frame();
         return "pointer on " + go.transform.Path();
+    }
+
+    /// <summary>
+    /// Where the object is on the screen: a UI object's units are pixels from the screen's
+    /// centre; any other object is seen through the main camera.
+    /// </summary>
+    public static Vector3 ScreenPoint(GameObject go)
+    {
+        Vector3 p = go.transform.position;
+        if (go.transform is RectTransform || Camera.main == null) return new Vector3(Screen.width / 2f + p.x, Screen.height / 2f + p.y, 0);
+        return Camera.main.WorldToScreenPoint(p);
     }
 
     static string Type(string rest)
@@ -130,6 +142,7 @@ public static class Commands
             try { result = m.Invoke(target, args); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return typeName + "." + methodName + " failed: " + e.InnerException.Message; }
             if (result is System.Collections.IEnumerator routine) target.StartCoroutine(routine);
+            Host.Frame();
             return typeName + "." + methodName + (m.ReturnType == typeof(void) ? " done" : " returned " + result);
         }
         return typeName + " has no public " + methodName + " taking " + (parts.Length - 1) + " arguments";
@@ -151,6 +164,7 @@ public static class Commands
         {
             GameObject go = Find(name);
             if (go == null) return "no active object " + name;
+            sb.AppendLine("at " + go.transform.localPosition);
             Details(go, sb);
         }
         return sb.ToString().TrimEnd();

@@ -11,6 +11,7 @@ public static partial class SceneBuilders
         Host.RegisterScene("Splash", Splash);
         Host.RegisterScene(Scenes.loader, Loader);
         Host.RegisterScene(Scenes.mainMenu, MainMenu);
+        Host.RegisterScene(Scenes.map, Map);
     }
 
     /// <summary>The splash: two default pictures, then the loader.</summary>

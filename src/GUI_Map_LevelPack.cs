@@ -51,6 +51,8 @@ public class GUI_Map_LevelPack : MonoBehaviour {
 					numberText.faceColor = show;
 				}
 				LVL.gate.PackAnimation[max[0]] = true;
+				ProfilerSaver.fSaveLevels();
+				ProfilerSaver.fSaveFile();
 				Destroy(this);
 			}else{
 				if  (Status.isMobile==false){						

@@ -48,6 +48,13 @@ public static class Play
         Host.RunSeconds(12);
     }
 
+    /// <summary>A new profile "Ann" made in the main menu, and the map opened from its play button.</summary>
+    public static void ToMap()
+    {
+        ToMenu();
+        Do("type NameField Ann", "call GUI_Profiler.fCreate", "call LoaderBar.fLoadLevel", "wait 2");
+    }
+
     /// <summary>Quits and starts the game again over the same save folder.</summary>
     public static void Restart()
     {

@@ -65,7 +65,7 @@ public class StartTests
     public void An_empty_or_existing_name_is_refused_and_banned_symbols_are_cut()
     {
         Play.ToMenu();
-        Play.Do("type NameField Ann", "call GUI_Profiler.fCreate", "call GUI_Profiler.fEditProfile true", "call GUI_Profiler.fCreateShow true", "frames 1");
+        Play.Do("type NameField Ann", "call GUI_Profiler.fCreate", "call GUI_Profiler.fEditProfile true", "call GUI_Profiler.fCreateShow true");
         string existing = Play.Do("type NameField Ann", "show EditName", "call GUI_Profiler.fCreate");
         Assert.Contains("NameExists", existing);
         Assert.Contains("Ok: image Ok, button disabled", existing);
@@ -79,7 +79,7 @@ public class StartTests
     {
         Play.ToMenu();
         Play.Do("type NameField Ann", "call GUI_Profiler.fCreate", "call GUI_Profiler.fEditProfile true",
-            "call GUI_Profiler.fCreateShow true", "frames 1", "type NameField Bob", "call GUI_Profiler.fCreate",
+            "call GUI_Profiler.fCreateShow true", "type NameField Bob", "call GUI_Profiler.fCreate",
             "call GUI_Profiler.fSelectProfile 0", "call GUI_Profiler.fEditProfile false");
         Assert.Contains("Welcome, Ann!", Play.Do("show Welcome"));
         Assert.Contains("Delete the profile / Ann?", Play.Do("call GUI_Profiler.fDeleteShow true", "show SureDelete"));
@@ -88,7 +88,7 @@ public class StartTests
 
         Play.Restart();
         Assert.Contains("Welcome: Welcome, Bob!", Play.Do("show"));
-        Play.Do("call GUI_Profiler.fDeleteShow true", "call GUI_Profiler.fDelete", "frames 1");
+        Play.Do("call GUI_Profiler.fDeleteShow true", "call GUI_Profiler.fDelete");
         Assert.Contains("EditName/NameField: Player", Play.Do("show"));
         Assert.Empty(Directory.GetFiles(Play.SaveFolder, "*.save").Where(f => !f.EndsWith("Save.save")));
     }

@@ -70,6 +70,20 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>As the engine's serializer does, a script's serialized arrays, lists, strings and serializable classes are never null.</summary>
+        internal static void InitSerialized(Component c)
+        {
+            for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t.Assembly != typeof(Cloner).Assembly; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!Serialized(f) || f.GetValue(c) != null || typeof(Object).IsAssignableFrom(f.FieldType)) continue;
+                    Type ft = f.FieldType;
+                    if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft == typeof(string)) f.SetValue(c, string.Empty);
+                    else if (ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(c, Activator.CreateInstance(ft));
+                }
+        }
+
         static bool Serialized(FieldInfo f)
         {
             if (f.IsInitOnly || f.IsNotSerialized) return false;

@@ -121,6 +121,7 @@ namespace UnityEngine
             }
             Component c = (Component)Activator.CreateInstance(t);
             c.gameObject = this;
+            Cloner.InitSerialized(c);
             components.Add(c);
             return c;
         }
