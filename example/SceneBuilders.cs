@@ -12,6 +12,7 @@ public static partial class SceneBuilders
         Host.RegisterScene(Scenes.loader, Loader);
         Host.RegisterScene(Scenes.mainMenu, MainMenu);
         Host.RegisterScene(Scenes.map, Map);
+        Host.RegisterScene(Scenes.level, Griddle);
     }
 
     /// <summary>The splash: two default pictures, then the loader.</summary>
@@ -81,7 +82,7 @@ public static partial class SceneBuilders
     }
 
     /// <summary>How many of each trophy's events earn it, by the trophy's place in TrophiesController.</summary>
-    static readonly int[] TrophyAmounts = { 5, 5, 5, 5, 5, 30, 1000, 1, 1, 19, 10, 1, 10, 60, 1, 1, 1, 1, 2, 1 };
+    static readonly int[] TrophyAmounts = { 1, 1, 1, 1, 1, 9, 1000, 1, 1, 19, 5, 5, 5, 15, 5, 1, 3, 1, 2, 30 };
 
     static readonly string[] Sounds =
     {

@@ -82,7 +82,6 @@ public class LVL
         {
             pack++;
             lvl = 0;
-            NextPackAnim = true;
         }
         if ((pack % PacksInWorld == 0) && (lvl == 0))//if world's change
         {

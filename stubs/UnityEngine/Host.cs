@@ -128,7 +128,7 @@ namespace UnityEngine
         static void ForAll(string method)
         {
             foreach (MonoBehaviour mb in Running())
-                if (!mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy && Find(mb.GetType(), method, 0) != null)
+                if (!mb.destroyed && !mb.pending && !mb.gameObject.pending && mb.enabled && mb.gameObject.activeInHierarchy && Find(mb.GetType(), method, 0) != null)
                     Call(mb, method, null);
         }
 
@@ -185,7 +185,11 @@ namespace UnityEngine
             }
         }
 
-        internal static void DestroyLater(Object obj, float t) { destroys.Add(new KeyValuePair<Object, double>(obj, now + t)); }
+        internal static void DestroyLater(Object obj, float t)
+        {
+            if (t <= 0) obj.pending = true;
+            destroys.Add(new KeyValuePair<Object, double>(obj, now + t));
+        }
 
         static void RunDestroys()
         {

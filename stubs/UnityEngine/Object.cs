@@ -11,6 +11,8 @@ namespace UnityEngine
         static long nextOrder;
         internal long order = nextOrder++;
         internal bool destroyed;
+        /// <summary>Destroyed this frame: still there until the frame ends, but it gets no more updates.</summary>
+        internal bool pending;
         string objectName;
 
         public virtual string name { get { return objectName; } set { objectName = value; } }

@@ -148,7 +148,7 @@ namespace UnityEngine
 
         internal static void Log(string condition, string stackTrace, LogType type)
         {
-            Console.Error.WriteLine("[" + type + "] " + condition.Split('\n')[0]);
+            Console.Error.WriteLine("[" + type + "] " + condition.Split('\n')[0] + (Environment.GetEnvironmentVariable("ENGINE_TRACE") != null ? "\n" + stackTrace : string.Empty));
             LogCallback cb = logMessageReceived;
             if (cb != null) cb(condition, stackTrace, type);
         }
