@@ -63,7 +63,7 @@ public static partial class SceneBuilders
         bonus.maxBonusNeed = 30;
         bonus.minBonusNeed = 15;
         bonus.bonusToNullTime = 2;
-        bonus.bonusDecrementTime = 30;
+        bonus.bonusDecrementTime = 1;
         bonus.bonusMinValue = 0.1f;
         bonus.stars = Build.Obj("BonusStars", bonusObject).Add<ParticleSystem>();
         bonus.starsAmount = 20;

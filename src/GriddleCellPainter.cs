@@ -41,9 +41,9 @@ public class GriddleCellPainter : ICell
             if (griddleCell.MustPaint)
             {
                 Griddle.gate.paintedTrueCells[griddleCell.X, griddleCell.Y] = Griddle.paint;
-                // Coins for cells painted in saved progress are counted, but no special coin
-                // object appears.
-                fAddMoney(false);
+                // Coins for cells painted in saved progress came back with the progress, so they
+                // are only marked as paid.
+                addMoney = true;
             }
         }
         else if (griddleCell.typeCell == Griddle.cross)

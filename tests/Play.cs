@@ -55,6 +55,36 @@ public static class Play
         Do("type NameField Ann", "call GUI_Profiler.fCreate", "call LoaderBar.fLoadLevel", "wait 2");
     }
 
+    /// <summary>The map, then a level of pack 0 opened from the level window, with the levels before it open.</summary>
+    public static void ToLevel(int level)
+    {
+        ToMap();
+        for (int i = 0; i <= level; i++) LVL.gate.LevelOpen[0, i] = true;
+        ProfilerSaver.fSaveLevels();
+        ProfilerSaver.fSaveFile();
+        Do("call GUI_Map_Buttons.fLevelSelect 0", "call GUI_Map_Buttons.fLoadLevel " + level, "wait 2");
+    }
+
+    /// <summary>A stroke with mouse button b from one cell to another.</summary>
+    public static string Stroke(int x0, int y0, int x1, int y1, int b = 0)
+    {
+        return Do("over X=" + x0 + "; Y=" + y0, "press " + b, "over X=" + x1 + "; Y=" + y1, "release " + b);
+    }
+
+    /// <summary>Paints every cell of the level's solution, column by column.</summary>
+    public static void Solve()
+    {
+        for (int x = 0; x < Griddle.gate.girdSize[0]; x++)
+            for (int y = 0; y < Griddle.gate.girdSize[1]; y++)
+                if (Griddle.gate.controlCells[x, y] == Griddle.paint && Griddle.gate.paintedCells[x, y] != Griddle.paint)
+                {
+                    int end = y;
+                    while (end + 1 < Griddle.gate.girdSize[1] && Griddle.gate.controlCells[x, end + 1] == Griddle.paint) end++;
+                    Stroke(x, y, x, end);
+                    y = end;
+                }
+    }
+
     /// <summary>Quits and starts the game again over the same save folder.</summary>
     public static void Restart()
     {
