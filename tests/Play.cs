@@ -24,12 +24,23 @@ public static class Play
         Application.dataPath = Path.Combine(Home, "Game_Data");
         Host.Reset();
         SceneBuilders.Register();
+        // A new process starts with the game's static state at rest.
+        Status.onPause = false;
+        Tutorial_Static.enable = false;
+    }
+
+    /// <summary>A fresh engine whose Game.xml, beside the data folder, names the phone platform.</summary>
+    public static void Phone()
+    {
+        Fresh();
+        Directory.CreateDirectory(Path.Combine(Home, "Resources"));
+        File.WriteAllText(Path.Combine(Home, "Resources", "Game.xml"), "<Game platform=\"googleplay_freemium\" language=\"en\" fullScreen=\"false\" />");
     }
 
     /// <summary>The game from its first scene, as the example starts it.</summary>
-    public static void Start()
+    public static void Start(bool phone = false)
     {
-        Fresh();
+        if (phone) Phone(); else Fresh();
         Host.LoadScene("Splash");
     }
 
@@ -42,23 +53,23 @@ public static class Play
     }
 
     /// <summary>The game started and waited into the main menu.</summary>
-    public static void ToMenu()
+    public static void ToMenu(bool phone = false)
     {
-        Start();
+        Start(phone);
         Host.RunSeconds(12);
     }
 
     /// <summary>A new profile "Ann" made in the main menu, and the map opened from its play button.</summary>
-    public static void ToMap()
+    public static void ToMap(bool phone = false)
     {
-        ToMenu();
+        ToMenu(phone);
         Do("type NameField Ann", "call GUI_Profiler.fCreate", "call LoaderBar.fLoadLevel", "wait 2");
     }
 
     /// <summary>The map, then a level of pack 0 opened from the level window, with the levels before it open.</summary>
-    public static void ToLevel(int level)
+    public static void ToLevel(int level, bool phone = false)
     {
-        ToMap();
+        ToMap(phone);
         for (int i = 0; i <= level; i++) LVL.gate.LevelOpen[0, i] = true;
         ProfilerSaver.fSaveLevels();
         ProfilerSaver.fSaveFile();
