@@ -13,6 +13,7 @@ public static partial class SceneBuilders
         Host.RegisterScene(Scenes.mainMenu, MainMenu);
         Host.RegisterScene(Scenes.map, Map);
         Host.RegisterScene(Scenes.level, Griddle);
+        Host.RegisterScene(Scenes.trophies, Trophies);
     }
 
     /// <summary>The splash: two default pictures, then the loader.</summary>

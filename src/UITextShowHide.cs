@@ -2,17 +2,19 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows or hides the text of a trophy's tooltip.
+/// Shows or hides the texts of a trophy's tooltip.
 /// </summary>
 public class UITextShowHide : MonoBehaviour
 {
     public void fShow()
     {
-        GetComponent<Text>().enabled = true;
+        foreach (Text text in GetComponentsInChildren<Text>(true))
+            text.enabled = true;
     }
 
     public void fHide()
     {
-        GetComponent<Text>().enabled = false;
+        foreach (Text text in GetComponentsInChildren<Text>(true))
+            text.enabled = false;
     }
 }
