@@ -57,14 +57,16 @@ public static class Commands
 
     static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-    /// <summary>The active object of that name or path.</summary>
+    /// <summary>The active object of that name or path; NAME#N is the N-th of several with that name.</summary>
     public static GameObject Find(string name)
     {
+        int nth = 1, hash = name.LastIndexOf('#');
+        if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth)) name = name.Substring(0, hash);
         foreach (GameObject go in Host.Live())
         {
             if (!go.activeInHierarchy) continue;
             string path = go.transform.Path();
-            if (go.name == name || path == name || path.EndsWith("/" + name)) return go;
+            if ((go.name == name || path == name || path.EndsWith("/" + name)) && --nth == 0) return go;
         }
         return null;
     }
@@ -195,6 +197,7 @@ public static class Commands
     {
         if (!go.activeInHierarchy) return;
         List<string> parts = new List<string>();
+        if (go.transform.localRotation != Quaternion.identity) parts.Add("turned " + go.transform.localEulerAngles);
         string text = TextOf(go);
         if (text != null) parts.Add("\"" + text.Replace("\n", " / ") + "\"");
         foreach (Component c in go.GetComponents<Component>())

@@ -14,6 +14,7 @@ public static partial class SceneBuilders
         Host.RegisterScene(Scenes.map, Map);
         Host.RegisterScene(Scenes.level, Griddle);
         Host.RegisterScene(Scenes.trophies, Trophies);
+        Host.RegisterScene(Scenes.miniGame, MiniGame);
     }
 
     /// <summary>The splash: two default pictures, then the loader.</summary>

@@ -362,12 +362,12 @@ namespace UnityEngine
             size = Vector3.Scale(s, new Vector3(Math.Abs(scale.x), Math.Abs(scale.y), Math.Abs(scale.z)));
         }
 
-        /// <summary>Sends a message of the engine's own (mouse, trigger) to the enabled scripts of go.</summary>
+        /// <summary>Sends a message of the engine's own (mouse, trigger) to the scripts of go, disabled ones too, as the engine does.</summary>
         static void Send(GameObject go, string method, object value = null)
         {
             if (go.destroyed || !go.activeInHierarchy) return;
             foreach (Component c in go.components.ToArray())
-                if (c is MonoBehaviour mb && !mb.destroyed && mb.enabled) Call(mb, method, value);
+                if (c is MonoBehaviour mb && !mb.destroyed) Call(mb, method, value);
         }
 
         static bool HasCollider(GameObject go)
