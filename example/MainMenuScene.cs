@@ -94,6 +94,18 @@ public static partial class SceneBuilders
         };
     }
 
+    /// <summary>A scene's root with its camera, canvas and shadow.</summary>
+    static GameObject Stage(string name, out GameObject canvas, out ShadowController shadow)
+    {
+        GameObject root = Build.Root(name);
+        Camera camera = Build.Camera(root);
+        camera.gameObject.Add<Cameroid>().mainCamera = camera;
+        canvas = Build.Ui("Canvas", root);
+        canvas.Add<Canvas>();
+        shadow = Shadow(canvas);
+        return root;
+    }
+
     /// <summary>The overlay that dims the screen behind a window.</summary>
     static ShadowController Shadow(GameObject canvas)
     {

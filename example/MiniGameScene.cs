@@ -6,12 +6,9 @@ public static partial class SceneBuilders
     /// <summary>The memory game: six pairs of cards dealt face down, its pause menu and rules.</summary>
     static void MiniGame()
     {
-        GameObject root = Build.Root("MiniGame");
-        Camera camera = Build.Camera(root);
-        camera.gameObject.Add<Cameroid>().mainCamera = camera;
-        GameObject canvas = Build.Ui("Canvas", root);
-        canvas.Add<Canvas>();
-        ShadowController shadow = Shadow(canvas);
+        GameObject canvas;
+        ShadowController shadow;
+        GameObject root = Stage("MiniGame", out canvas, out shadow);
         GameObject prefabs = Build.Obj("Prefabs", root, false);
 
         Trophies_GUI popup = TrophyPopup(canvas);

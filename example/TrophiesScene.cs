@@ -6,12 +6,9 @@ public static partial class SceneBuilders
     /// <summary>The trophy room: the trophies on pages, each with its tooltip.</summary>
     static void Trophies()
     {
-        GameObject root = Build.Root("Trophies");
-        Camera camera = Build.Camera(root);
-        camera.gameObject.Add<Cameroid>().mainCamera = camera;
-        GameObject canvas = Build.Ui("Canvas", root);
-        canvas.Add<Canvas>();
-        ShadowController shadow = Shadow(canvas);
+        GameObject canvas;
+        ShadowController shadow;
+        GameObject root = Stage("Trophies", out canvas, out shadow);
         GameObject prefabs = Build.Obj("Prefabs", root, false);
 
         TrophiesRoom room = Build.Ui("Room", canvas).Add<TrophiesRoom>();

@@ -51,11 +51,12 @@ public class MiniGameTests
         Assert.Equal(Quaternion.identity, a.transform.rotation);
         Assert.Equal(Quaternion.identity, other.transform.rotation);
 
+        Vector3 place = a.transform.position;
         Turn(a);
         Turn(twin);
         Assert.Equal(10, MiniGame_Controller.gate.Count);
         Play.Do("wait 2");
-        Assert.True(Vector3.Distance(a.transform.position, twin.transform.position) > 10);
+        Assert.True(Vector3.Distance(place, a.transform.position) > 10);
     }
 
     [Fact]
