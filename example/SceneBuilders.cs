@@ -15,6 +15,7 @@ public static partial class SceneBuilders
         Host.RegisterScene(Scenes.level, Griddle);
         Host.RegisterScene(Scenes.trophies, Trophies);
         Host.RegisterScene(Scenes.miniGame, MiniGame);
+        Host.RegisterScene(Scenes.tutorial, TutorialScene);
     }
 
     /// <summary>The splash: two default pictures, then the loader.</summary>

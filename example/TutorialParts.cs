@@ -10,9 +10,12 @@ public static partial class SceneBuilders
         Tutorial_Data data = Build.Obj("TutorialData", root).Add<Tutorial_Data>();
         data.tutorialUI = ui;
         data.text = Build.Text("Text", ui);
-        data.ok = Build.Button("Ok", ui, false).gameObject;
+        Button ok = Build.Button("Ok", ui, false);
+        data.ok = ok.gameObject;
         data.tutorialSkiper = Build.Ui("TutorialOffer", canvas, false);
         Build.Text("Question", data.tutorialSkiper, "Do you want to learn how to play?");
+        Button yes = Build.Button("Yes", data.tutorialSkiper);
+        Button no = Build.Button("No", data.tutorialSkiper);
         data.tutorialSprites = Build.Obj("TutorialPointers", root, false);
         data.tutorialSpritesUI = Build.Ui("TutorialPointersUI", canvas, false);
         data.arrows = Build.Many(2, i => Build.Obj("Arrow" + (i + 1), data.tutorialSprites).transform);
@@ -35,6 +38,19 @@ public static partial class SceneBuilders
         controller.TA = animations;
         controller.TD = data;
         controller.closeWindow = Build.Text("CloseTutorial", canvas, "Close the tutorial?", false).gameObject;
+        Build.Button("CloseButton", ui).onClick.AddListener(controller.fShowCloseWindow);
+        Build.Button("Yes", controller.closeWindow).onClick.AddListener(controller.fTutorialClose);
+        Build.Button("No", controller.closeWindow).onClick.AddListener(controller.fHideCloseWindow);
+        ok.onClick.AddListener(controller.fNextSlide);
+        yes.onClick.AddListener(() =>
+        {
+            data.tutorialSkiper.SetActive(false);
+            ui.SetActive(true);
+            data.tutorialSprites.SetActive(true);
+            data.tutorialSpritesUI.SetActive(true);
+            controller.fNextSlide();
+        });
+        no.onClick.AddListener(controller.fTutorialClose);
         controller.TFL0 = TutorialLevel<Tutorial_Free_Level0>(controller, TutorialPages.FreeLevel0());
         controller.TFL1 = TutorialLevel<Tutorial_Free_Level1>(controller, TutorialPages.FreeLevel1());
         controller.TFL6 = TutorialLevel<Tutorial_Free_Level6>(controller, TutorialPages.FreeLevel6());

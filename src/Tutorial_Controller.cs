@@ -109,7 +109,7 @@ public class Tutorial_Controller : MonoBehaviour
 			
 		}else
 		{
-			if(LVL.gate.LevelSelect == 0 && LVL.gate.PackSelect == 0 && page == 0)
+			if(page == 0)
 			{
 				TD.tutorialUI.SetActive(false);
 				TD.tutorialSkiper.SetActive(true);

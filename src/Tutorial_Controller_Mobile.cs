@@ -63,6 +63,8 @@ public class Tutorial_Controller_Mobile : MonoBehaviour
 	public void fEndTutorial()
 	{
 		TrophiesController.fAddStudent();
+		ProfilerSaver.fSaveTrophies();
+		ProfilerSaver.fSaveFile();
 		loader.fLoadLevel(LVL.gate.LastScene);
 
 	}

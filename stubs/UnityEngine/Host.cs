@@ -33,7 +33,7 @@ namespace UnityEngine
         static string pendingScene;
         static long frame;
         internal static double now;
-        static GameObject hovered, pressed, uiHovered;
+        static GameObject hovered, pressed, uiHovered, uiPressed;
 
         /// <summary>The object under the pointer, named by the host in place of a physics ray.</summary>
         public static GameObject pointer;
@@ -50,7 +50,7 @@ namespace UnityEngine
             foreach (GameObject go in objects) go.destroyed = true;
             objects.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); operations.Clear(); touching.Clear();
             activeScene = string.Empty; pendingScene = null; frame = 0; now = 0;
-            hovered = pressed = uiHovered = pointer = null;
+            hovered = pressed = uiHovered = uiPressed = pointer = null;
             quitRequested = false;
             Input.Reset();
             Application.Reset();
@@ -401,8 +401,12 @@ namespace UnityEngine
             if (ui != null)
                 for (int b = 0; b < 2; b++)
                 {
-                    if (Input.GetMouseButtonDown(b)) SendPointer("down", ui, b);
-                    if (Input.GetMouseButtonUp(b)) SendPointer("up", ui, b);
+                    if (Input.GetMouseButtonDown(b)) { SendPointer("down", ui, b); uiPressed = ui; }
+                    if (Input.GetMouseButtonUp(b))
+                    {
+                        SendPointer("up", ui, b);
+                        if (b == 0 && uiPressed == ui) SendPointer("click", ui, b);
+                    }
                 }
         }
 

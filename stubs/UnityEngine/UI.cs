@@ -36,7 +36,12 @@ namespace UnityEngine.UI
         public bool interactable = true;
     }
 
-    public class Button : Selectable { }
+    /// <summary>A button: a click (pointer down and up on it) calls what the scene wired to onClick.</summary>
+    public class Button : Selectable, IPointerClickHandler
+    {
+        public readonly UnityEvent onClick = new UnityEvent();
+        public void OnPointerClick(PointerEventData eventData) { if (interactable && isActiveAndEnabled) onClick.Invoke(); }
+    }
 
     public class Slider : Selectable
     {
@@ -127,7 +132,15 @@ namespace TMPro
 
 namespace UnityEngine.Events
 {
+    public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
+
+    public class UnityEvent
+    {
+        readonly System.Collections.Generic.List<UnityAction> listeners = new System.Collections.Generic.List<UnityAction>();
+        public void AddListener(UnityAction call) { listeners.Add(call); }
+        public void Invoke() { foreach (UnityAction call in listeners.ToArray()) call(); }
+    }
 
     /// <summary>An event that the host wires as a scene would wire it in the inspector.</summary>
     public class UnityEvent<T0>
