@@ -53,9 +53,9 @@ public static partial class SceneBuilders
         eyes.enabled = false;
         Build.Image("Wolf", panel, "wolf").gameObject.Add<GUI_Options_Wolf>().eyes = eyes;
 
-        option.Help = Build.Ui("Help", panel, false);
-        option.HB = option.Help.Add<HelpBtn>();
-        option.HB.pages = Build.Ui("Pages", option.Help, false);
+        option.HB = panel.Add<HelpBtn>();
+        option.HB.pages = Build.Ui("Help", panel, false);
+        option.Help = option.HB.pages;
         option.HB.pagesHelp = Build.Ui("HelpPages", option.HB.pages, false);
         option.HB.pagesRules = Build.Ui("RulesPages", option.HB.pages, false);
         option.HelpWindows = Build.Ui("HintWindows", panel, false);

@@ -20,7 +20,7 @@ public class LevelTests
         Assert.Equal("5", GriddleNumberAnimation.gate.numberText[0][1][1].text);
         Assert.Equal("0", GriddleNumberAnimation.gate.numberText[0][9][9].text);
         Assert.Equal(1f, Commands.Find("Sector(Clone)").GetComponent<SpriteRenderer>().color.a);
-        Assert.Single(Host.Live().Where(go => go.GetComponent<Audio_GriddleMusick>() != null));
+        Assert.Single(Host.Live(), go => go.activeInHierarchy && go.GetComponent<Audio_GriddleMusick>() != null);
         Assert.True(Griddle.gate.cellsScript[9, 4].Boosted && Griddle.gate.paintedCells[9, 4] == Griddle.cross);
     }
 

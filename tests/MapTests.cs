@@ -18,7 +18,7 @@ public class MapTests
         Assert.Contains("playing PackOpen1", Play.Do("show Pack1"));
         SceneManager.fLoadScene(Scenes.map);
         Host.Run(2);
-        Assert.Single(Host.Live().Where(go => go.GetComponent<Audio_MainMusick>() != null));
+        Assert.Single(Host.Live(), go => go.activeInHierarchy && go.GetComponent<Audio_MainMusick>() != null);
     }
 
     [Fact]

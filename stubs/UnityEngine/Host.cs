@@ -47,7 +47,11 @@ namespace UnityEngine
         /// <summary>Drops every object, timer and input: a fresh engine for the next run in the same process.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in objects) go.destroyed = true;
+            foreach (GameObject go in objects)
+            {
+                go.destroyed = true;
+                foreach (Component c in go.components) c.destroyed = true;
+            }
             objects.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); operations.Clear(); touching.Clear();
             activeScene = string.Empty; pendingScene = null; frame = 0; now = 0;
             hovered = pressed = uiHovered = uiPressed = pointer = null;
