@@ -102,8 +102,8 @@ public static partial class SceneBuilders
         table.newParentUp = Build.Obj("FixedUp", root);
         table.oldParentLeft = moved;
         table.oldParentUp = moved;
-        table.leftNumberTables = numbersLeft;
-        table.upNumberTables = numbersUp;
+        table.leftNumberTables = tablesLeft;
+        table.upNumberTables = tablesUp;
         table.leftBorder = Border("BorderLeft", root, new Vector3(-6, 0, 0), new Vector2(1, 12));
         table.upBorder = Border("BorderUp", root, new Vector3(0, 4.5f, 0), new Vector2(20, 1));
         Griddle_Mover mover = Build.Obj("Mover", root).Add<Griddle_Mover>();
@@ -332,6 +332,8 @@ public static partial class SceneBuilders
         thumb.ok = new Vector2(-40, 0);
         thumb.cross = new Vector2(40, 0);
         thumb.speed = 400;
+        click.button.onClick.AddListener(menu.fSwitchPaintType);
+        click.button.onClick.AddListener(thumb.fSwitchThumb);
 
         PhoneParts(root, canvas, board, numbersLeft, numbersUp, mover, cells, panel);
         Rotator spinner = Build.Obj("Sun", root).Add<Rotator>();
@@ -468,8 +470,8 @@ public static partial class SceneBuilders
         desk.left = rows.transform;
         desk.up = columns.transform;
         desk.GZNR = Build.Obj("CluePanelBorders", root).Add<Griddle_ZoomerNumberRenderer>();
-        desk.leftPoit = PointMover("RowCluesMover", root, rows, new Vector3(0.05f, 0, 0), "BorderLeft");
-        desk.upPoint = PointMover("ColumnCluesMover", root, columns, new Vector3(0, -0.05f, 0), "BorderUp");
+        desk.leftPoit = PointMover("RowCluesMover", rows, new Vector3(-5, 0, 0), new Vector3(-0.05f, 0, 0), "BorderLeft");
+        desk.upPoint = PointMover("ColumnCluesMover", columns, new Vector3(0, 4.1f, 0), new Vector3(0, 0.05f, 0), "BorderUp");
         ClueButton("RowCluesButton", canvas, desk, ZoomerDesk.LEFT, rows.transform, root);
         ClueButton("ColumnCluesButton", canvas, desk, ZoomerDesk.UP, columns.transform, root);
         foreach (string type in new[] { "Left", "Right", "Up", "Down" })
@@ -492,9 +494,11 @@ public static partial class SceneBuilders
         phone.rightPanel = panel;
     }
 
-    static Griddle_PointMover PointMover(string name, GameObject root, GameObject target, Vector3 step, string type)
+    /// <summary>A point at the edge of a clue panel: while it lies on its border the panel slides in.</summary>
+    static Griddle_PointMover PointMover(string name, GameObject target, Vector3 place, Vector3 step, string type)
     {
-        GameObject go = Build.Obj(name, root, false);
+        GameObject go = Build.Obj(name, target, false);
+        go.transform.localPosition = place;
         go.Add<BoxCollider2D>();
         Griddle_PointMover mover = go.Add<Griddle_PointMover>();
         mover.objToMove = target;

@@ -80,6 +80,7 @@ public static partial class SceneBuilders
         helpPages.paginationsOn = Build.Sprite("dot_on");
         helpPages.paginationsOff = Build.Sprite("dot_off");
         helpPages.header = Build.Text("Header", option.HB.pages);
+        option.HB.pages.Add<Swipe>().HC = helpPages;
 
         option.creditsShadow = Build.Image("CreditsShadow", canvas, "shadow", false).gameObject;
         option.Credits = Build.Ui("Credits", canvas, false);
