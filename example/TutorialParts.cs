@@ -56,6 +56,9 @@ public static partial class SceneBuilders
         controller.TFL6 = TutorialLevel<Tutorial_Free_Level6>(controller, TutorialPages.FreeLevel6());
         controller.TPL0 = TutorialLevel<Tutorial_Prem_Level0>(controller, TutorialPages.PremLevel0());
         Build.Set(controller.TPL0, "newTS", TutorialPages.PremLevel0Extra());
+        controller.TFL1.tutorialPageOfHints = Build.Text("HintsPage", ui, "These are your hints.", false).gameObject;
+        controller.TFL1.textField = (RectTransform)data.text.transform;
+        controller.TFL1.tutorCanvas = canvas.GetComponent<Canvas>();
     }
 
     static T TutorialLevel<T>(Tutorial_Controller controller, Tutorial_Settings[] pages) where T : MonoBehaviour
