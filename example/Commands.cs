@@ -166,7 +166,7 @@ public static class Commands
         {
             GameObject go = Find(name);
             if (go == null) return "no active object " + name;
-            sb.AppendLine("at " + go.transform.localPosition);
+            sb.AppendLine("at " + go.transform.localPosition + (go.transform.localScale != Vector3.one ? " scale " + go.transform.localScale : string.Empty));
             Details(go, sb);
         }
         return sb.ToString().TrimEnd();

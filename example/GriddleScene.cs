@@ -474,7 +474,7 @@ public static partial class SceneBuilders
         desk.upPoint = PointMover("ColumnCluesMover", columns, new Vector3(0, 4.1f, 0), new Vector3(0, 0.05f, 0), "BorderUp");
         ClueButton("RowCluesButton", canvas, desk, ZoomerDesk.LEFT, rows.transform, root);
         ClueButton("ColumnCluesButton", canvas, desk, ZoomerDesk.UP, columns.transform, root);
-        foreach (string type in new[] { "Left", "Right", "Up", "Down" })
+        foreach (string type in new[] { "Right", "Up" })
         {
             GUI_Button_Mover move = Build.Button("Move" + type, canvas).gameObject.Add<GUI_Button_Mover>();
             move.GM = mover;

@@ -83,6 +83,14 @@ public class PhoneTests
         Assert.NotEqual(Vector3.zero, dragged);
         Play.Do("release 0", "wait 2");
         Assert.NotEqual(dragged, board.localPosition);
+
+        Assert.Null(Commands.Find("MoveRight"));
+        Play.Do("over Table", "press 0", "over X=0; Y=5", "wait 0.5");
+        Assert.True(board.position.x < 0);
+        Assert.NotNull(Commands.Find("MoveRight"));
+        Play.Do("release 0", "wait 1");
+        Assert.Equal(0, board.position.x, 3);
+        Assert.Null(Commands.Find("MoveRight"));
     }
 
     [Fact]
