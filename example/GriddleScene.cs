@@ -95,7 +95,7 @@ public static partial class SceneBuilders
         GameObject numbersUp = Build.Obj("ColumnClues", moved);
         GameObject lights = Build.Obj("Lights", moved);
 
-        GameObject tableObject = Build.Obj("Table", root);
+        GameObject tableObject = Build.Obj("Table", board);
         Griddle_Table table = tableObject.Add<Griddle_Table>();
         table.collider = tableObject.Add<BoxCollider>();
         table.newParentLeft = Build.Obj("FixedLeft", root);
@@ -335,7 +335,7 @@ public static partial class SceneBuilders
         click.button.onClick.AddListener(menu.fSwitchPaintType);
         click.button.onClick.AddListener(thumb.fSwitchThumb);
 
-        PhoneParts(root, canvas, board, numbersLeft, numbersUp, mover, cells, panel);
+        PhoneParts(root, canvas, board, numbersLeft, numbersUp, mover, cells, panel, table);
         Rotator spinner = Build.Obj("Sun", root).Add<Rotator>();
         spinner.obj = spinner.transform;
         spinner.rotation = new Vector3(0, 0, 30);
@@ -463,7 +463,7 @@ public static partial class SceneBuilders
     }
 
     /// <summary>The parts that only the phone uses: they remove themselves on the desktop.</summary>
-    static void PhoneParts(GameObject root, GameObject canvas, GameObject board, GameObject rows, GameObject columns, Griddle_Mover mover, GameObject cells, GameObject panel)
+    static void PhoneParts(GameObject root, GameObject canvas, GameObject board, GameObject rows, GameObject columns, Griddle_Mover mover, GameObject cells, GameObject panel, Griddle_Table table)
     {
         Griddle_ZoomerNumberDesk desk = Build.Obj("CluePanels", root).Add<Griddle_ZoomerNumberDesk>();
         desk.time = 0.3f;
@@ -472,8 +472,8 @@ public static partial class SceneBuilders
         desk.GZNR = Build.Obj("CluePanelBorders", root).Add<Griddle_ZoomerNumberRenderer>();
         desk.leftPoit = PointMover("RowCluesMover", rows, new Vector3(-5, 0, 0), new Vector3(-0.05f, 0, 0), "BorderLeft");
         desk.upPoint = PointMover("ColumnCluesMover", columns, new Vector3(0, 4.1f, 0), new Vector3(0, 0.05f, 0), "BorderUp");
-        ClueButton("RowCluesButton", canvas, desk, ZoomerDesk.LEFT, rows.transform, root);
-        ClueButton("ColumnCluesButton", canvas, desk, ZoomerDesk.UP, columns.transform, root);
+        ClueButton("RowCluesButton", canvas, desk, ZoomerDesk.LEFT, rows.transform, root).onClick.AddListener(table.fEnableLeft);
+        ClueButton("ColumnCluesButton", canvas, desk, ZoomerDesk.UP, columns.transform, root).onClick.AddListener(table.fEnableUp);
         foreach (string type in new[] { "Right", "Up" })
         {
             GUI_Button_Mover move = Build.Button("Move" + type, canvas).gameObject.Add<GUI_Button_Mover>();
@@ -507,7 +507,7 @@ public static partial class SceneBuilders
         return mover;
     }
 
-    static void ClueButton(string name, GameObject canvas, Griddle_ZoomerNumberDesk desk, ZoomerDesk type, Transform clues, GameObject root)
+    static Button ClueButton(string name, GameObject canvas, Griddle_ZoomerNumberDesk desk, ZoomerDesk type, Transform clues, GameObject root)
     {
         Button button = Build.Button(name, canvas);
         Griddle_ZoomerNumberButton zoom = button.gameObject.Add<Griddle_ZoomerNumberButton>();
@@ -522,5 +522,6 @@ public static partial class SceneBuilders
         zoom.buttonMove = new GameObject[0];
         zoom.openLocker = Build.Sprite("locker_open");
         zoom.closeLocker = Build.Sprite("locker_closed");
+        return button;
     }
 }

@@ -110,6 +110,18 @@ public class PhoneTests
     }
 
     [Fact]
+    public void An_enabled_clue_table_under_its_border_follows_the_board()
+    {
+        Play.ToLevel(2, true);
+        Play.Do("pointer click RowCluesButton", "wait 1");
+        Assert.True(Griddle_Table.gate.enableLeft);
+        Play.Do("over Table", "press 0", "over BorderLeft", "wait 0.5");
+        Assert.Equal("FixedLeft", Commands.Find("TablesLeft").transform.parent.name);
+        Play.Do("release 0", "wait 2");
+        Assert.Equal("MovedBoard", Commands.Find("TablesLeft").transform.parent.name);
+    }
+
+    [Fact]
     public void Swipes_turn_the_help_pages()
     {
         Play.ToMenu(true);
