@@ -24,21 +24,28 @@ public class GriddleAnimation : MonoBehaviour
 
     IEnumerator Start()
     {
-        ValueOfColor V = new ValueOfColor(hide, show, finishColorAnimationTime);
-        float step = Mathf.Abs(show.a - hide.a) / (finishColorAnimationTime / Const.timeStep);
-
         fSetColor(hide);
+        yield return fFade(griddleShowedImages, hide, show);
+        fSetColor(show);
+    }
+
+    /// <summary>
+    /// Fades the images from one colour to the other over finishColorAnimationTime; the numbers'
+    /// colour marks their clue's state, so only their alpha fades.
+    /// </summary>
+    public IEnumerator fFade(List<SpriteRenderer> images, Color from, Color to)
+    {
+        ValueOfColor V = new ValueOfColor(from, to, finishColorAnimationTime);
+        float step = Mathf.Abs(to.a - from.a) / (finishColorAnimationTime / Const.timeStep);
 
         for (int i = 0; i < finishColorAnimationTime * Const.frameRate; i++)
         {
             yield return new WaitForSeconds(Const.timeStep);
-            foreach (SpriteRenderer image in griddleShowedImages)
+            foreach (SpriteRenderer image in images)
                 image.color = V.fMoveTowards(image.color);
-            // The numbers' colour marks their clue's state, so only their alpha fades.
             foreach (TextMeshPro number in griddleNumbers)
-                number.alpha = Mathf.MoveTowards(number.alpha, show.a, step);
+                number.alpha = Mathf.MoveTowards(number.alpha, to.a, step);
         }
-        fSetColor(show);
     }
 
     private void fSetColor(Color color)

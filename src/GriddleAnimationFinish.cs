@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Collections;
-using TMPro;
 
 /// <summary>
 /// The finished picture: every cell takes its colour, the board closes its sector gaps, and the
@@ -29,21 +27,6 @@ public class GriddleAnimationFinish : MonoBehaviour
         GSB.fFinishCells();
         GSP.fFinish();
 
-        StartCoroutine(fHide());
-    }
-
-    private IEnumerator fHide()
-    {
-        ValueOfColor V = new ValueOfColor(GA.show, GA.hide, GA.finishColorAnimationTime);
-        float step = Mathf.Abs(GA.show.a - GA.hide.a) / (GA.finishColorAnimationTime / Const.timeStep);
-
-        for (int i = 0; i < GA.finishColorAnimationTime * Const.frameRate; i++)
-        {
-            yield return new WaitForSeconds(Const.timeStep);
-            foreach (SpriteRenderer image in GA.griddleHidedImages)
-                image.color = V.fMoveTowards(image.color);
-            foreach (TextMeshPro number in GA.griddleNumbers)
-                number.alpha = Mathf.MoveTowards(number.alpha, GA.hide.a, step);
-        }
+        StartCoroutine(GA.fFade(GA.griddleHidedImages, GA.show, GA.hide));
     }
 }

@@ -311,15 +311,15 @@ namespace UnityEngine
                 if (go.activeInHierarchy)
                     foreach (Component c in go.components)
                         if ((c is Collider || c is Collider2D) && ((Behaviour)c).enabled) colliders.Add(c);
+            bool[] listens = colliders.ConvertAll(Listens).ToArray();
             HashSet<KeyValuePair<Component, Component>> now2 = new HashSet<KeyValuePair<Component, Component>>();
             for (int i = 0; i < colliders.Count; i++)
             {
                 Component a = colliders[i];
-                bool aListens = Listens(a);
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Component b = colliders[j];
-                    if ((a is Collider2D) != (b is Collider2D) || (!aListens && !Listens(b))) continue;
+                    if ((a is Collider2D) != (b is Collider2D) || (!listens[i] && !listens[j])) continue;
                     if (Overlap(a, b)) now2.Add(new KeyValuePair<Component, Component>(a, b));
                 }
             }
@@ -343,8 +343,8 @@ namespace UnityEngine
         static void Touch(KeyValuePair<Component, Component> p, string kind)
         {
             string method = "OnTrigger" + kind + (p.Key is Collider2D ? "2D" : "");
-            Send(p.Key.gameObject, method, p.Value);
-            Send(p.Value.gameObject, method, p.Key);
+            p.Key.gameObject.SendMessage(method, p.Value);
+            p.Value.gameObject.SendMessage(method, p.Key);
         }
 
         static bool Overlap(Component a, Component b)
@@ -366,14 +366,6 @@ namespace UnityEngine
             size = Vector3.Scale(s, new Vector3(Math.Abs(scale.x), Math.Abs(scale.y), Math.Abs(scale.z)));
         }
 
-        /// <summary>Sends a message of the engine's own (mouse, trigger) to the scripts of go, disabled ones too, as the engine does.</summary>
-        static void Send(GameObject go, string method, object value = null)
-        {
-            if (go.destroyed || !go.activeInHierarchy) return;
-            foreach (Component c in go.components.ToArray())
-                if (c is MonoBehaviour mb && !mb.destroyed) Call(mb, method, value);
-        }
-
         static bool HasCollider(GameObject go)
         {
             foreach (Component c in go.components)
@@ -386,14 +378,14 @@ namespace UnityEngine
             GameObject over = pointer != null && pointer.activeInHierarchy && HasCollider(pointer) ? pointer : null;
             if (over != hovered)
             {
-                if (hovered != null) Send(hovered, "OnMouseExit");
+                if (hovered != null) hovered.SendMessage("OnMouseExit");
                 hovered = over;
-                if (over != null) Send(over, "OnMouseEnter");
+                if (over != null) over.SendMessage("OnMouseEnter");
             }
-            if (hovered != null) Send(hovered, "OnMouseOver");
-            if (hovered != null && Input.GetMouseButtonDown(0)) { pressed = hovered; Send(hovered, "OnMouseDown"); }
-            if (pressed != null && Input.GetMouseButton(0) && !Input.GetMouseButtonDown(0)) Send(pressed, "OnMouseDrag");
-            if (pressed != null && Input.GetMouseButtonUp(0)) { GameObject p = pressed; pressed = null; Send(p, "OnMouseUp"); }
+            if (hovered != null) hovered.SendMessage("OnMouseOver");
+            if (hovered != null && Input.GetMouseButtonDown(0)) { pressed = hovered; hovered.SendMessage("OnMouseDown"); }
+            if (pressed != null && Input.GetMouseButton(0) && !Input.GetMouseButtonDown(0)) pressed.SendMessage("OnMouseDrag");
+            if (pressed != null && Input.GetMouseButtonUp(0)) { GameObject p = pressed; pressed = null; p.SendMessage("OnMouseUp"); }
 
             GameObject ui = pointer != null && pointer.activeInHierarchy ? pointer : null;
             if (ui != uiHovered)

@@ -196,8 +196,11 @@ namespace UnityEngine
         public static GameObject Find(string name)
         {
             foreach (GameObject go in Host.Live())
-                if (go.activeInHierarchy && (go.name == name || go.transform.Path() == name || go.transform.Path().EndsWith("/" + name)))
-                    return go;
+            {
+                if (!go.activeInHierarchy) continue;
+                string path = go.transform.Path();
+                if (go.name == name || path == name || path.EndsWith("/" + name)) return go;
+            }
             return null;
         }
         public static GameObject[] FindGameObjectsWithTag(string tag)
