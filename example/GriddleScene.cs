@@ -91,21 +91,26 @@ public static partial class SceneBuilders
         GameObject tablesLeft = Build.Obj("TablesLeft", moved);
         GameObject tablesUp = Build.Obj("TablesUp", moved);
         GameObject numbersAll = Build.Obj("Numbers", moved);
-        GameObject numbersLeft = Build.Obj("RowClues", moved);
-        GameObject numbersUp = Build.Obj("ColumnClues", moved);
+        // The clue sets sit in panels at zero, which the phone's clue buttons slide and bring back.
+        GameObject numbersLeft = Build.Obj("RowClues", Build.Obj("RowCluePanel", moved));
+        GameObject numbersUp = Build.Obj("ColumnClues", Build.Obj("ColumnCluePanel", moved));
         GameObject lights = Build.Obj("Lights", moved);
 
         GameObject tableObject = Build.Obj("Table", board);
         Griddle_Table table = tableObject.Add<Griddle_Table>();
         table.collider = tableObject.Add<BoxCollider>();
-        table.newParentLeft = Build.Obj("FixedLeft", root);
-        table.newParentUp = Build.Obj("FixedUp", root);
+        // A fixed table keeps the board's scale through ScaleToScale.
+        GameObject fixedClues = Build.Obj("FixedClues", root);
+        table.newParentLeft = Build.Obj("FixedLeft", fixedClues);
+        table.newParentUp = Build.Obj("FixedUp", fixedClues);
         table.oldParentLeft = moved;
         table.oldParentUp = moved;
         table.leftNumberTables = tablesLeft;
         table.upNumberTables = tablesUp;
-        table.leftBorder = Border("BorderLeft", root, new Vector3(-6, 0, 0), new Vector2(1, 12));
-        table.upBorder = Border("BorderUp", root, new Vector3(0, 4.5f, 0), new Vector2(20, 1));
+        // The borders cover each side beyond the board and its clue tables, from 1.6 out; their
+        // thin scale narrows the table's trigger (Griddle_Table.Start).
+        table.leftBorder = Border("BorderLeft", root, new Vector3(-11.6f, 0, 0), new Vector3(0.4f, 1, 1), new Vector2(50, 40));
+        table.upBorder = Border("BorderUp", root, new Vector3(0, 11.6f, 0), new Vector3(1, 0.4f, 1), new Vector2(40, 50));
         Griddle_Mover mover = Build.Obj("Mover", root).Add<Griddle_Mover>();
         Griddle_Move move = tableObject.Add<Griddle_Move>();
         move.GM = mover;
@@ -345,10 +350,11 @@ public static partial class SceneBuilders
         Build.Done(root);
     }
 
-    static Transform Border(string name, GameObject root, Vector3 position, Vector2 size)
+    static Transform Border(string name, GameObject root, Vector3 position, Vector3 scale, Vector2 size)
     {
         GameObject border = Build.Obj(name, root);
         border.transform.localPosition = position;
+        border.transform.localScale = scale;
         border.Add<BoxCollider2D>().size = size;
         border.Add<BoxCollider>().size = new Vector3(size.x, size.y, 10);
         return border.transform;
@@ -467,12 +473,13 @@ public static partial class SceneBuilders
     {
         Griddle_ZoomerNumberDesk desk = Build.Obj("CluePanels", root).Add<Griddle_ZoomerNumberDesk>();
         desk.time = 0.3f;
-        desk.left = rows.transform;
-        desk.up = columns.transform;
+        desk.left = rows.transform.parent;
+        desk.up = columns.transform.parent;
         desk.GZNR = Build.Obj("CluePanelBorders", root).Add<Griddle_ZoomerNumberRenderer>();
-        desk.leftPoit = PointMover("RowCluesMover", rows, new Vector3(-5, 0, 0), new Vector3(-0.05f, 0, 0), "BorderLeft");
-        desk.upPoint = PointMover("ColumnCluesMover", columns, new Vector3(0, 4.1f, 0), new Vector3(0, 0.05f, 0), "BorderUp");
-        ClueButton("RowCluesButton", canvas, desk, ZoomerDesk.LEFT, rows.transform, root).onClick.AddListener(table.fEnableLeft);
+        desk.leftPoit = PointMover("RowCluesMover", desk.left.gameObject, new Vector3(-1.3f, 0, 0), new Vector3(-0.05f, 0, 0), "BorderLeft");
+        desk.upPoint = PointMover("ColumnCluesMover", desk.up.gameObject, new Vector3(0, 1.3f, 0), new Vector3(0, 0.05f, 0), "BorderUp");
+        Button rowButton = ClueButton("RowCluesButton", canvas, desk, ZoomerDesk.LEFT, rows.transform, root);
+        rowButton.onClick.AddListener(table.fEnableLeft);
         ClueButton("ColumnCluesButton", canvas, desk, ZoomerDesk.UP, columns.transform, root).onClick.AddListener(table.fEnableUp);
         foreach (string type in new[] { "Right", "Up" })
         {
@@ -482,14 +489,16 @@ public static partial class SceneBuilders
             move.pointGui = Build.Ui("Edge", move.gameObject).transform;
             move.desk = board.transform;
         }
-        Veiwer viewer = Build.Obj("Viewer", board).Add<Veiwer>();
-        viewer.gameObject.Add<BoxCollider2D>();
-        viewer.objToMove = columns;
-        viewer.step = new Vector3(0, 0.05f, 0);
+        // The viewer watches the row button's desk point (its scren): the point walks out from
+        // under the left border to where the free view begins.
+        Veiwer viewer = rowButton.GetComponent<Griddle_ZoomerNumberButton>().point.gameObject.Add<Veiwer>();
+        viewer.gameObject.Add<BoxCollider2D>().size = new Vector2(0.1f, 0.1f);
+        viewer.objToMove = viewer.gameObject;
+        viewer.step = new Vector3(-0.05f, 0, 0);
         Build.Obj("CellPanelFix", root).Add<MobFixUPBord>().cellPanel = cells;
         ScaleToScale scale = Build.Obj("ClueScale", root).Add<ScaleToScale>();
         scale.parentScale = board.transform;
-        scale.childScale = Build.Obj("FixedClues", root).transform;
+        scale.childScale = table.newParentLeft.transform.parent;
         Griddle_MobileGuiCostomize phone = Build.Ui("PhoneLayout", canvas).Add<Griddle_MobileGuiCostomize>();
         phone.rightPanel = panel;
     }
@@ -499,7 +508,7 @@ public static partial class SceneBuilders
     {
         GameObject go = Build.Obj(name, target, false);
         go.transform.localPosition = place;
-        go.Add<BoxCollider2D>();
+        go.Add<BoxCollider2D>().size = new Vector2(0.1f, 0.1f);
         Griddle_PointMover mover = go.Add<Griddle_PointMover>();
         mover.objToMove = target;
         mover.step = step;

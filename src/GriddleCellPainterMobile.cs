@@ -50,9 +50,9 @@ public class GriddleCellPainterMobile : ICell
 
     public void OnMouseOver()
     {
-        if (!Input.GetMouseButtonUp(0) && !Griddle.gate.isTypeCross)
+        if (!Input.GetMouseButtonUp(Griddle.gate.paintType[0]) && !Griddle.gate.isTypeCross)
         {
-            if (Griddle.gate.isPaint && !Input.GetMouseButton(0))
+            if (Griddle.gate.isPaint && !Input.GetMouseButton(Griddle.gate.paintType[0]))
             {
                 // On mobile, letting go of the active button over a cell drops the stroke instead
                 // of ignoring it.
@@ -60,23 +60,23 @@ public class GriddleCellPainterMobile : ICell
                 return;
             }
         }
-        else if (!Input.GetMouseButtonUp(1) && Griddle.gate.isTypeCross)
+        else if (!Input.GetMouseButtonUp(Griddle.gate.paintType[1]) && Griddle.gate.isTypeCross)
         {
 
-            if (Griddle.gate.isPaint && !Input.GetMouseButton(1))
+            if (Griddle.gate.isPaint && !Input.GetMouseButton(Griddle.gate.paintType[1]))
             {
                 griddleCell.GCC.fCancelPaint();
                 return;
             }
         }
 
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(Griddle.gate.paintType[0]))
         {
             griddleCell.StopCoroutine("fSetStartPoint");
             Griddle.gate.isCellClicked = false;
             griddleCell.StartCoroutine(griddleCell.fSetStartPoint(true, false, 0f));
         }
-        else if (Input.GetMouseButtonDown(1))
+        else if (Input.GetMouseButtonDown(Griddle.gate.paintType[1]))
         {
             griddleCell.StopCoroutine("fSetStartPoint");
             Griddle.gate.isCellClicked = false;
@@ -84,13 +84,13 @@ public class GriddleCellPainterMobile : ICell
         }
 
         // Here the new stroke starts on button release, not on press as on desktop.
-        if (Input.GetMouseButtonUp(0) && !Griddle.gate.isStartPaint)
+        if (Input.GetMouseButtonUp(Griddle.gate.paintType[0]) && !Griddle.gate.isStartPaint)
         {
             griddleCell.StopCoroutine("fSetStartPoint");
             griddleCell.StartCoroutine(griddleCell.fSetStartPoint(true, true, 0f));
             Griddle.gate.isCellClicked = true;
         }
-        else if (Input.GetMouseButtonUp(1) && !Griddle.gate.isStartPaint)
+        else if (Input.GetMouseButtonUp(Griddle.gate.paintType[1]) && !Griddle.gate.isStartPaint)
         {
             griddleCell.StopCoroutine("fSetStartPoint");
             griddleCell.StartCoroutine(griddleCell.fSetStartPoint(false, true, 0f));

@@ -39,9 +39,7 @@ public class GriddleFinish : MonoBehaviour {
 		
 		Griddle.gate.finish = true;
 
-		// Progress is saved here only off mobile.
-		if (!Status.isMobile)
-			GSL.fSave();
+		GSL.fSave();
 
 		Booster.gate.fHideLight();
 		fPrepareScaler();

@@ -56,10 +56,32 @@ public class PhoneTests
         Assert.Equal(0, Griddle.gate.errors);
         Play.Stroke(2, 8, 2, 8);
         Assert.Equal(1, Griddle.gate.errors);
+    }
 
+    [Fact]
+    public void The_paint_cross_switch_makes_strokes_cross_until_it_is_switched_back()
+    {
+        Play.ToLevel(2, true);
         Play.Do("pointer click PaintCrossSwitch", "frames 30");
-        Assert.Equal(new[] { 1, 0 }, Griddle.gate.paintType);
         Assert.Equal(new Vector2(-40, 0), ((RectTransform)Commands.Find("PaintCrossSwitch/Thumb").transform).anchoredPosition);
+        Play.Stroke(1, 1, 1, 3);
+        Assert.Equal(Griddle.cross, Griddle.gate.paintedCells[1, 2]);
+        Play.Do("pointer click PaintCrossSwitch", "frames 30");
+        Play.Stroke(2, 1, 2, 3);
+        Assert.Equal(Griddle.paint, Griddle.gate.paintedCells[2, 2]);
+    }
+
+    [Fact]
+    public void A_level_solved_on_the_phone_is_recorded_and_opens_the_next()
+    {
+        Play.ToLevel(2, true);
+        Play.Solve();
+        Play.Do("wait 8", "call Griddle_Button_Menu.fShowFinish", "wait 3");
+        Assert.Contains("MistakesMade: \"0\"", Play.Do("show Finish"));
+        Play.Do("call Griddle_Button_Menu.fFinishToMap", "wait 2");
+        Assert.Equal(3, LVL.gate.LevelStars[0, 2]);
+        Assert.True(LVL.gate.LevelOpen[0, 3]);
+        Assert.True(LVL.gate.Money > 0);
     }
 
     [Fact]
@@ -94,19 +116,20 @@ public class PhoneTests
     }
 
     [Fact]
-    public void The_clue_panel_buttons_slide_the_clues_in_over_the_board_and_back()
+    public void The_clue_panel_buttons_slide_the_clues_in_over_the_board_and_back_when_zoomed()
     {
         Play.ToLevel(2, true);
+        Play.Do("pointer down ZoomIn", "pointer up ZoomIn", "wait 1");
         Transform rows = Commands.Find("RowClues").transform;
-        float start = rows.localPosition.x;
+        Vector3 start = rows.position;
         Play.Do("pointer down RowCluesButton", "wait 1");
         Assert.True(Griddle.gate.isNumberBoard);
 
-        Assert.True(rows.localPosition.x > start + 0.2f);
+        Assert.True(rows.position.x > start.x + 0.5f);
         Assert.NotNull(Commands.Find("RowCluesButton/Locker"));
         Play.Do("pointer down RowCluesButton", "wait 1");
         Assert.False(Griddle.gate.isNumberBoard);
-        Assert.Equal(Vector3.zero, rows.localPosition);
+        Assert.Equal(start, rows.position);
     }
 
     [Fact]
@@ -119,6 +142,11 @@ public class PhoneTests
         Assert.Equal("FixedLeft", Commands.Find("TablesLeft").transform.parent.name);
         Play.Do("release 0", "wait 2");
         Assert.Equal("MovedBoard", Commands.Find("TablesLeft").transform.parent.name);
+
+        Transform columns = Commands.Find("ColumnClues").transform;
+        Vector3 start = columns.position;
+        Play.Do("over Table", "press 0", "over BorderUp", "wait 0.5", "release 0", "wait 2");
+        Assert.Equal(start, columns.position);
     }
 
     [Fact]
