@@ -345,7 +345,7 @@ public static partial class SceneBuilders
         spinner.obj = spinner.transform;
         spinner.rotation = new Vector3(0, 0, 30);
 
-        GUI_Option option = Options(canvas, shadow, shop.root, shop.engine, null, menu);
+        GUI_Option option = Options(canvas, shadow, shop.root, shop.engine, null, menu, LoaderBar(canvas, Scenes.tutorial, false));
         Tutorial(root, canvas, controller, cancel, shop.root);
         Build.Done(root);
     }

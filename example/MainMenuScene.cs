@@ -65,7 +65,7 @@ public static partial class SceneBuilders
         Text nameEmpty = profiler.NameNull.GetComponent<Text>();
         profiler.buttonOk = Build.StateButton("Ok", name);
 
-        GUI_Option option = Options(canvas, shadow, null, null, null, null);
+        GUI_Option option = Options(canvas, shadow, null, null, null, null, bar);
 
         LocalizationController texts = Build.Obj("Localization", root).Add<LocalizationController>();
         texts.LM = new[]

@@ -130,7 +130,7 @@ public static partial class SceneBuilders
         ShopParts shop = Shop(canvas, null, mapMoney, popup);
         data.Shop = shop.root;
         buttons.SC = shop.controller;
-        GUI_Option option = Options(canvas, shadow, shop.root, shop.engine, buttons, null);
+        GUI_Option option = Options(canvas, shadow, shop.root, shop.engine, buttons, null, buttons.loaderBar);
         data.Options = option.options;
         option.GUI_MAP = new[] { levels, data.LockWorld, data.LockPack, data.LockLevel, data.NoLifes };
         option.UnbyeWord = Build.Text("Unavailable", canvas, "These levels are not available yet", false).gameObject;

@@ -30,7 +30,7 @@ public static partial class SceneBuilders
         pause.rulesText = Build.Text("Text", pause.rules);
         pause.defaultTextKey = "minigame_txt_rules";
         pause.finishTextKey = "minigame_txt_rules_last";
-        Options(canvas, shadow, null, null, null, null);
+        Options(canvas, shadow, null, null, null, null, null);
         Build.Done(root);
     }
 

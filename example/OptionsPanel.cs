@@ -5,9 +5,9 @@ public static partial class SceneBuilders
 {
     /// <summary>
     /// The options window that every scene holds, with its help, rules and credits; the scene
-    /// hands in its shop and its map or level menu, where it has them.
+    /// hands in its shop, its map or level menu and its loader bar, where it has them.
     /// </summary>
-    static GUI_Option Options(GameObject canvas, ShadowController shadow, GameObject shop, Shop_ButtonEngine shopEngine, GUI_Map_Buttons map, Griddle_Button_Menu level)
+    static GUI_Option Options(GameObject canvas, ShadowController shadow, GameObject shop, Shop_ButtonEngine shopEngine, GUI_Map_Buttons map, Griddle_Button_Menu level, LoaderBar loaderBar)
     {
         GameObject panel = Build.Ui("Options", canvas, false);
         GUI_Option option = Build.Ui("OptionsControl", canvas).Add<GUI_Option>();
@@ -61,6 +61,7 @@ public static partial class SceneBuilders
         option.HelpWindows = Build.Ui("HintWindows", panel, false);
         option.HB.window = option.HelpWindows;
         HelpController helpPages = option.HB.pages.Add<HelpController>();
+        helpPages.loaderBar = loaderBar;
         helpPages.pagesEnablePC = Build.Ui("DesktopPages", option.HB.pagesRules, false);
         helpPages.pagesEnableMobile = Build.Ui("PhonePages", option.HB.pagesRules, false);
         helpPages.pagesHelp = (RectTransform)option.HB.pagesHelp.transform;
@@ -87,7 +88,7 @@ public static partial class SceneBuilders
         Build.Text("Text", option.Credits, "Made by the game's authors");
         Authors authors = option.Credits.Add<Authors>();
         authors.GUIO = option;
-        authors.options = panel;
+        authors.options = menu;
         authors.creditsShadow = option.creditsShadow;
         authors.move = option.Credits.transform;
         authors.speed = 100;

@@ -75,12 +75,13 @@ public static partial class SceneBuilders
         AudioManager audio = sound.Add<AudioManager>();
         audio.source = sound.Add<AudioSource>();
         audio.clips = Build.Many(Sounds.Length, i => new AudioClip { name = Sounds[i] });
+        // Kept across scenes with the sound, so the stored screen mode follows the options' button.
+        sound.Add<FullScreenner>();
 
         GameObject canvas = Build.Ui("Canvas", root);
         LoaderBar bar = LoaderBar(canvas, Scenes.mainMenu, true);
         LevelRename rename = Build.Obj("LevelRename", root).Add<LevelRename>();
         rename.LB = bar;
-        Build.Obj("FullScreenner", root).Add<FullScreenner>();
         Build.Done(root, sound);
     }
 

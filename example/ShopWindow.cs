@@ -30,13 +30,14 @@ public static partial class SceneBuilders
         GameObject first = controller.pages[2], hintsPage = controller.pages[0];
         engine.lifes = new[] { Price("Life", first, 0, 0, 100, 100, false, true), Price("AllLives", first, 0, 0, 400, 400, false, true) };
         engine.hints = Build.Many(3, i => Price("Hint" + (i + 1), hintsPage, 0, 0, 150 * (i + 1), 150 * (i + 1), true, true));
-        engine.mistakes = Build.Many(3, i => Price("Mistakes" + (5 + 2 * i), first, 5 + 2 * i, 5 + 2 * i, 200 + 100 * i, 200 + 100 * i, true, false));
+        GameObject desktopOnly = Build.Ui("DesktopOnly", first);
+        engine.mistakes = Build.Many(3, i => Price("Mistakes" + (5 + 2 * i), desktopOnly, 5 + 2 * i, 5 + 2 * i, 200 + 100 * i, 200 + 100 * i, true, false));
         engine.gold = Build.Many(3, i => Price("GoldPack" + (i + 1), first, 0, 0, 0, 0, false, false));
         engine.freeMoney = Build.Ui("FreeMoney", first);
         engine.GBS = Build.StateButton("FreeCoins", engine.freeMoney);
         engine.lock_Free = Build.Ui("LockFree", root);
         engine.lock_Pay = Build.Ui("LockPay", root);
-        engine.lock_mobile = new[] { Build.Ui("DesktopOnly", root) };
+        engine.lock_mobile = new[] { desktopOnly };
         engine.tutorialBack = Build.Ui("TutorialBack", root, false);
         engine.tutorialBlocks = Build.Ui("TutorialBlocks", root, false);
         engine.tutorialHintOne = Build.Ui("TutorialHintOne", root, false);

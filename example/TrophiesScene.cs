@@ -36,8 +36,7 @@ public static partial class SceneBuilders
         room.btnNext = Build.StateButton("Next", canvas);
         Build.Button("MenuButton", canvas);
         Build.Ui("Swipe", canvas).Add<Swipe>().TR = room;
-        Build.Obj("Esc", root).Add<Esc>();
-        Options(canvas, shadow, null, null, null, null);
+        Options(canvas, shadow, null, null, null, null, null);
         Build.Done(root);
     }
 

@@ -396,6 +396,7 @@ public class Booster : MonoBehaviour
 		rightText.text = Localizator.fGetText("game_txt_booster_coorect") + " " + allRight;
 		errorText.text = Localizator.fGetText("game_txt_booster_error") + " " + allError;
 		Griddle.gate.errors += allError;
+		if (!Status.isMobile) Griddle_Errors.gate.fPaintError();
 		fVeiwFeedBack();
 		// During the unlimited window the check is free, but the amount is still saved.
 		if (!LVL.gate.fGetBoosterLimit())

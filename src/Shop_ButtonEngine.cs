@@ -228,8 +228,9 @@ public class Shop_ButtonEngine : MonoBehaviour
                 return;
         }
         AudioManager.gate.fPlaySound(AudioKeys.trophies);
-        // Trophy 12 is only checked when trophy 11 does not complete.
-        if (!TGUI.fCheck(11))
+        // Trophy 12 is only checked when trophy 11 does not complete, and neither where the
+        // platform has no trophies.
+        if (Status.useTrophies && !TGUI.fCheck(11))
         {
             TGUI.fCheck(12);
         }

@@ -245,6 +245,7 @@ public class Tutorial_Controller : MonoBehaviour
 	{
 		// Pairs with the page++ in fTutorialEnd. The page is stepped back before saving.
 		if(page > 0){page--;}
+		Tutorial_Static.enable = false;
 		ProfilerSaver.fSaveTutorial();
 		ProfilerSaver.fSaveFile();
 	}

@@ -39,9 +39,9 @@ public class OptionsTests
     }
 
     [Fact]
-    public void Help_pages_turn_with_their_dots_and_buttons_and_the_tutorial_button_opens_the_tutorial()
+    public void Help_pages_turn_with_their_dots_and_buttons_and_the_tutorial_button_opens_the_tutorial_that_comes_back()
     {
-        Play.ToMenu();
+        Play.ToMap();
         Play.Do("call GUI_Option.fOptions", "call GUI_Option.fHelp", "call HelpBtn.fShowRules true", "call HelpController.fIsHelpPage false");
         Assert.Contains("Header: \"How to play\"", Play.Do("show Help"));
         Assert.Contains("DesktopPages", Play.Do("show Help"));
@@ -54,8 +54,10 @@ public class OptionsTests
         string last = Play.Do("show Help");
         Assert.Contains("Next: image Next, button disabled", last);
         Assert.Contains("Dot3: image dot_on", last);
-        Play.Do("call HelpController.fGoTutorial", "frames 1");
+        Play.Do("call HelpController.fGoTutorial", "wait 2");
         Assert.Equal(Scenes.tutorial, Host.ActiveScene);
+        Play.Do("call Tutorial_Controller_Mobile.fEndTutorial", "wait 2");
+        Assert.Equal(Scenes.map, Host.ActiveScene);
     }
 
     [Fact]
@@ -67,7 +69,7 @@ public class OptionsTests
         Assert.InRange(credits.localPosition.y, -510, -490);
         Play.Do("key Space");
         Assert.Null(Commands.Find("Credits"));
-        Assert.NotNull(Commands.Find("Options"));
+        Assert.NotNull(Commands.Find("Options/Menu/Ok"));
         Play.Do("call GUI_Option.fCredits", "frames 1");
         Assert.InRange(credits.localPosition.y, -600, -590);
         Play.Do("wait 13");
@@ -99,7 +101,10 @@ public class OptionsTests
         Assert.False(Status.onPause);
 
         Play.ToMap();
-        Play.Do("call GUI_Map_Buttons.fOpenTrophies", "frames 1", "key Escape", "frames 1");
+        Play.Do("call GUI_Map_Buttons.fOpenTrophies", "frames 1", "call GUI_Option.fOptions", "key Escape", "frames 1");
+        Assert.Equal(Scenes.trophies, Host.ActiveScene);
+        Assert.Null(Commands.Find("Options"));
+        Play.Do("key Escape", "frames 1");
         Assert.Equal(Scenes.map, Host.ActiveScene);
     }
 }

@@ -68,6 +68,7 @@ public class ShopTests
         Assert.Contains("Count: \"2\"", Play.Do("show Booster"));
         Play.Do("call Booster.fCheck");
         Assert.Equal(1, Griddle.gate.errors);
+        Assert.Contains("Mistake1: image mistake_made", Play.Do("show Mistakes"));
         Assert.Equal(0.99f, LVL.gate.BoosterAmount, 3);
         Assert.Contains("Right: \"Right lines: 1\"", Play.Do("show Booster"));
         Play.Do("call Booster.fHideFeedBack", "wait 3");
@@ -98,7 +99,7 @@ public class ShopTests
         Play.Do("call Griddle_Button_Menu.fShowShop");
         string shop = Play.Do("show Shop");
         Assert.DoesNotContain("Shop/FirstPage/Life", shop);
-        Assert.Contains("Shop/FirstPage/Mistakes5", shop);
+        Assert.Contains("Shop/FirstPage/DesktopOnly/Mistakes5", shop);
         Play.Do("call Shop_ButtonEngine.fSwitch 2");
         Assert.Equal(50, LVL.gate.Money);
         Assert.Equal(1, LVL.gate.Hints[0]);
@@ -121,7 +122,9 @@ public class ShopTests
         LVL.gate.Money = 500;
         LVL.gate.Lifes = 2;
         Play.Do("call GUI_Map_Buttons.fOpenShop");
-        Assert.Contains("Shop/FirstPage/AllLives", Play.Do("show Shop"));
+        string shop = Play.Do("show Shop");
+        Assert.Contains("Shop/FirstPage/AllLives", shop);
+        Assert.DoesNotContain("Mistakes5", shop);
         Play.Do("call Shop_ButtonEngine.fSwitch 1");
         Assert.Equal(5, LVL.gate.Lifes);
         Assert.Equal(500 - 400 + TrophiesController.trophies[11].reward, LVL.gate.Money);

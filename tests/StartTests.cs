@@ -119,7 +119,8 @@ public class StartTests
         Assert.Contains("Menu/Play: Play", Play.Do("show"));
         Assert.Contains("image logo_desktop_en", Play.Do("show Logo"));
         Assert.NotEmpty(GUI.labels);
-        Screen.SetResolution(1000, 1000, false);
+        Options.FullScreen = !Screen.fullScreen;
+        Screen.SetResolution(1000, 1000, Options.FullScreen);
         Host.Frame();
         Assert.Equal(5 * 16f / 9f, Camera.main.orthographicSize, 3);
     }

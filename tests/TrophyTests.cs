@@ -39,6 +39,12 @@ public class TrophyTests
         Play.Do("wait 4", "call Griddle_Button_Menu.fShowFinish");
         Assert.Equal(1, TrophiesController.trophies[7].amount);
         Assert.DoesNotContain("TrophyPopup/Name", Play.Do("show"));
+
+        LVL.gate.Money = 1000;
+        Play.Do("call Griddle_Button_Menu.fShowShop 0");
+        for (int i = 0; i < 5; i++) Play.Do("call Shop_ButtonEngine.fSwitch 2", "call Shop_ButtonEngine.fThankYouOk_Click");
+        Assert.True(TrophiesController.fTrophieDone(12));
+        Assert.DoesNotContain("TrophyPopup/Name", Play.Do("show"));
     }
 
     [Fact]

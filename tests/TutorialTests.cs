@@ -59,6 +59,14 @@ public class TutorialTests
     }
 
     [Fact]
+    public void Leaving_the_level_with_the_offer_up_leaves_no_tutorial_to_hold_the_map_shop_open()
+    {
+        Play.ToLevel(0);
+        Play.Do("key Escape", "call Griddle_Button_Menu.fToMap", "wait 1", "call GUI_Map_Buttons.fOpenShop", "call Shop_ButtonEngine.fBack");
+        Assert.Null(Commands.Find("Shop"));
+    }
+
+    [Fact]
     public void The_second_level_tutorial_gives_its_free_hint_once_and_remembers_it()
     {
         Play.ToLevel(1);
