@@ -161,6 +161,7 @@ public static class Commands
         {
             foreach (GameObject root in Host.Roots()) Texts(root, sb);
             foreach (string label in GUI.labels) sb.AppendLine("GUI: " + label);
+            if (Cursor.texture != null) sb.AppendLine("Cursor: " + Cursor.texture.name);
         }
         else
         {

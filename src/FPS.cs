@@ -10,11 +10,12 @@ public class FPS : MonoBehaviour
     void Start()
     {
         DontDestroyOnLoad(this.gameObject);
+        InvokeRepeating("fFPS", 0f, 1f);
     }
 
     void fFPS()
     {
-		
+        fpsText = (int)(1f / Time.unscaledDeltaTime) + string.Empty;
     }
 
     void OnGUI()

@@ -76,6 +76,16 @@ public class MapTests
     }
 
     [Fact]
+    public void A_starred_level_shows_its_preview_in_the_level_window()
+    {
+        Play.ToMap();
+        LVL.gate.LevelStars[0, 0] = 2;
+        string tile = Play.Do("call GUI_Map_Buttons.fLevelSelect 0", "show Level1");
+        Assert.Contains("Level1/Preview: image Level_0", tile);
+        Assert.Contains("Level1/Status: image level_open alpha 0.00", tile);
+    }
+
+    [Fact]
     public void Play_resumes_at_the_furthest_open_level()
     {
         Play.ToMap();

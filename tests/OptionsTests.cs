@@ -26,8 +26,10 @@ public class OptionsTests
         Play.Do("call GUI_Option.fFullScreen", "frames 1");
         Assert.False(Screen.fullScreen);
         Assert.Contains("image fullscreen_off", Play.Do("show FullScreen"));
+        Assert.Equal("MainCursor", Cursor.texture.name);
         Commands.Find("Options/Menu/Cursor").GetComponent<Toggle>().isOn = false;
         Assert.False(Options.GameCursor);
+        Assert.Null(Cursor.texture);
 
         Play.Do("call GUI_Option.fOK");
         Assert.Null(Commands.Find("Options"));

@@ -118,7 +118,7 @@ public class StartTests
         Play.ToMenu();
         Assert.Contains("Menu/Play: Play", Play.Do("show"));
         Assert.Contains("image logo_desktop_en", Play.Do("show Logo"));
-        Assert.NotEmpty(GUI.labels);
+        Assert.Contains("<size=30><color=#ff0055>50</color></size>", GUI.labels);
         Options.FullScreen = !Screen.fullScreen;
         Screen.SetResolution(1000, 1000, Options.FullScreen);
         Host.Frame();

@@ -1,6 +1,7 @@
 // A stand-in for the Unity engine (not Unity's code): time, input, screen, application, logging,
 // resources, scenes and the cursor. The host sets the input; time is simulated by the frame loop.
 using System;
+using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
 
@@ -175,8 +176,17 @@ namespace UnityEngine
 
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+        /// <summary>A text file gives a TextAsset; a png gives a blank Texture2D of its size, or a Sprite where one is asked for.</summary>
         public static Object Load(string path, Type type)
         {
+            string image = Path.Combine(root, path + ".png");
+            if (File.Exists(image))
+            {
+                byte[] png = File.ReadAllBytes(image);
+                Texture2D texture = new Texture2D(BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(16)), BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(20))) { name = Path.GetFileName(path) };
+                if (type == typeof(Sprite)) return new Sprite(texture.name) { texture = texture };
+                return type.IsAssignableFrom(typeof(Texture2D)) ? texture : null;
+            }
             if (!type.IsAssignableFrom(typeof(TextAsset))) return null;
             foreach (string ext in new[] { ".xml", ".txt" })
             {
