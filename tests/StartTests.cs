@@ -90,7 +90,7 @@ public class StartTests
         Assert.Contains("Welcome: Welcome, Bob!", Play.Do("show"));
         Play.Do("call GUI_Profiler.fDeleteShow true", "call GUI_Profiler.fDelete");
         Assert.Contains("EditName/NameField: Player", Play.Do("show"));
-        Assert.Empty(Directory.GetFiles(Play.SaveFolder, "*.save").Where(f => !f.EndsWith("Save.save")));
+        Assert.DoesNotContain(Directory.GetFiles(Play.SaveFolder, "*.save"), f => !f.EndsWith("Save.save"));
     }
 
     [Fact]
