@@ -486,8 +486,8 @@ public class Booster : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Scans a fixed 50 by 50 range of clue slots for each axis. Every ready slot calls fAdd, so a
-	/// line with several ready clues is added several times.
+	/// Scans a fixed 50 by 50 range of clue slots for each axis. A line with a ready slot is added
+	/// once.
 	/// </summary>
 	public void fCountCheck()
 	{
@@ -501,6 +501,7 @@ public class Booster : MonoBehaviour
 					if (GriddleNumberAnimation.gate.isReady(i, j, k))
 					{
 						fAdd(i, j);
+						break;
 					}
 				}
 			}

@@ -75,7 +75,9 @@ public class GUI_Option : MonoBehaviour
 				// Проверка активны ли CREDITS
 				else if(Credits.activeInHierarchy==true)
 				{
-					fCredits();
+					fClose();
+					menu.SetActive(true);
+					creditsShadow.SetActive(false);
 					return;
 				}
                 else

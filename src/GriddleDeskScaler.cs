@@ -15,12 +15,12 @@ public class GriddleDeskScaler : MonoBehaviour {
 
 	void Start () {
 
-		// Clamped to length-1, so the index below falls one lower than the maximum.
+		// Clamped to the length, so a deeper stack takes the last scale.
 		if (maxColum > scalesUp.Length)
-			maxColum = scalesUp.Length-1;
+			maxColum = scalesUp.Length;
 
 		if (maxLine > scalesLeft.Length)
-			maxLine = scalesLeft.Length-1;
+			maxLine = scalesLeft.Length;
 
 
 		// Indexing is 1-based, so a maximum of 0 would throw.

@@ -105,6 +105,8 @@ public class Griddle_Mover : MonoBehaviour
             // Eases back at 0.5 units per frame, so the return speed depends on frame rate.
             GSD.board.localPosition = Vector3.MoveTowards(GSD.board.localPosition, backPosition, 0.5f);
         }
+        else
+            needMove = false;
     }
 
     bool fBreak()

@@ -139,14 +139,10 @@ public class Shop_ButtonEngine : MonoBehaviour
 
     private void fReloadItems()
     {
-        // Life items are hidden once lives are full; nothing here shows them again when lives
-        // drop.
-        if (LVL.gate.Lifes >= LVL.gate.LifesMax)
+        // Life items are hidden while lives are full and shown again when lives drop.
+        for (int i = 0; i < lifes.Length; i++)
         {
-            for (int i = 0; i < lifes.Length; i++)
-            {
-                lifes[i].itemObject.SetActive(false);
-            }
+            lifes[i].itemObject.SetActive(LVL.gate.Lifes < LVL.gate.LifesMax);
         }
         if (!Status.isMobile)
         {

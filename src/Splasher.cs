@@ -44,8 +44,8 @@ public class Splasher : MonoBehaviour
                 count++;
             }
 
-            // Starting with the first splash assumes at least one splash; zero would fail on index
-            // 0.
+            // With no image in the folder the default splashes stay.
+            if (count == 0) count = defaultSplashes;
             splashTarget = new float[count];
             splashTarget[0] = 1;
             Invoke("fHide", HIDE_TIME);

@@ -138,10 +138,9 @@ public class Tutorial_Controller : MonoBehaviour
 	{
 		Status.onPause = false;
 		SceneManager.fLoadScene(Scenes.tutorial);
-		// Set right away and saved, so reopening the level later takes the tutorialDone branch.
+		// Set right away, so reopening the level later takes the tutorialDone branch; saved when the
+		// Tutorial scene ends, so a tutorial quit midway does not count as done.
 		LVL.gate.tutorialDone = true;
-		ProfilerSaver.fSaveShop();
-		ProfilerSaver.fSaveFile();
 	}
 
 	public void fNextSlide()

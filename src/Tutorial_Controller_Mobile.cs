@@ -64,6 +64,7 @@ public class Tutorial_Controller_Mobile : MonoBehaviour
 	{
 		TrophiesController.fAddStudent();
 		ProfilerSaver.fSaveTrophies();
+		ProfilerSaver.fSaveShop();
 		ProfilerSaver.fSaveFile();
 		loader.fLoadLevel(LVL.gate.LastScene);
 

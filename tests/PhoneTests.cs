@@ -107,7 +107,11 @@ public class PhoneTests
         Assert.NotEqual(dragged, board.localPosition);
 
         Assert.Null(Commands.Find("MoveRight"));
-        Play.Do("over Table", "press 0", "over X=0; Y=5", "wait 0.5");
+        Play.Do("over Table", "press 0");
+        // After the spring back, the grabbed point stays under the finger.
+        Vector3 grip = board.localPosition - Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Play.Do("over X=0; Y=5", "wait 0.5");
+        Assert.Equal(Camera.main.ScreenToWorldPoint(Input.mousePosition).x + grip.x, board.localPosition.x, 3);
         Assert.True(board.position.x < 0);
         Assert.NotNull(Commands.Find("MoveRight"));
         Play.Do("release 0", "wait 1");

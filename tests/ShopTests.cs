@@ -120,6 +120,9 @@ public class ShopTests
     {
         Play.ToMap(true);
         LVL.gate.Money = 500;
+        Play.Do("call GUI_Map_Buttons.fOpenShop");
+        Assert.DoesNotContain("Shop/FirstPage/AllLives", Play.Do("show Shop"));
+        Play.Do("call Shop_ButtonEngine.fBack");
         LVL.gate.Lifes = 2;
         Play.Do("call GUI_Map_Buttons.fOpenShop");
         string shop = Play.Do("show Shop");

@@ -32,6 +32,13 @@ public class StartTests
         Play.Do("key Space");
         Host.Run(2);
         Assert.Equal(Scenes.loader, Host.ActiveScene);
+
+        // A logo folder with no pictures keeps the default splashes.
+        Play.Fresh();
+        Directory.CreateDirectory(Path.Combine(Play.Home, "logo"));
+        Host.LoadScene("Splash");
+        Host.RunSeconds(12);
+        Assert.Equal(Scenes.mainMenu, Host.ActiveScene);
     }
 
     [Fact]

@@ -30,6 +30,15 @@ public class TutorialTests
         Assert.Equal(7, Tutorial_Controller.getPage);
         Play.Do("call GUI_Map_Buttons.fLevelSelect 0", "call GUI_Map_Buttons.fLoadLevel 0", "wait 2");
         Assert.Equal(Scenes.tutorial, Host.ActiveScene);
+        // Quit midway, the tutorial is not done: the level sends the player to it again, and at
+        // its end it is done.
+        ProfilerLoader.fLoadAllData();
+        Assert.False(LVL.gate.tutorialDone);
+        Play.Do("call Tutorial_Controller_Mobile.fEndTutorial", "wait 2", "call GUI_Map_Buttons.fLevelSelect 0", "call GUI_Map_Buttons.fLoadLevel 0", "wait 2");
+        Assert.Equal(Scenes.tutorial, Host.ActiveScene);
+        Play.Do("call Tutorial_Controller_Mobile.fEndTutorial", "wait 2");
+        ProfilerLoader.fLoadAllData();
+        Assert.True(LVL.gate.tutorialDone);
     }
 
     [Fact]
