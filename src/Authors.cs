@@ -15,9 +15,9 @@ public class Authors : MonoBehaviour {
     }
     void Update() {
         move.localPosition += Vector3.up * speed * Time.deltaTime;
-        // Any held key closes the credits immediately, including one still held from the press
-        // that opened them.
-        if (move.localPosition.y > maxPosition || Input.anyKey)
+        // A new key press closes the credits; one still held from the press that opened them does
+        // not.
+        if (move.localPosition.y > maxPosition || Input.anyKeyDown)
             fDisable();
     }
     void fDisable()

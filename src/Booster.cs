@@ -583,11 +583,10 @@ public class Booster : MonoBehaviour
 
 	private bool fTimerCheck()
 	{
-		// Only the Minutes component is tested, so with a remaining time of 0:00:45 it already
-		// counts as ready. The hours text is built but never shown; the display always starts with
-		// "00:".
+		// Ready once no time remains. The hours text is built but never shown; the display always
+		// starts with "00:".
 		TimeSpan timeSpan = LVL.gate.LastBoosterTime.AddMinutes(30.0) - DateTime.Now;
-		if (timeSpan.Minutes <= 0)
+		if (timeSpan.TotalSeconds <= 0)
 		{
 			timeText.text = "00:00:00";
 			freeAdd.enabled = true;

@@ -66,29 +66,36 @@ public class Date
             reader = new XmlTextReader(path + "/Date.xml");
             reader.XmlResolver = null;
             reader.WhitespaceHandling = WhitespaceHandling.None;
-            while (reader.Read())
+            try
             {
-                if (reader.NodeType == XmlNodeType.Element)
+                while (reader.Read())
                 {
-                    if (reader.Name == "Bonys")
+                    if (reader.NodeType == XmlNodeType.Element)
                     {
-                        _lastBonys = DateTime.Parse(reader.GetAttribute("LastDate"));
-                    }
-                    if (reader.Name == "Money")
-                    {
-                        MoneyCount = Convert.ToInt32(reader.GetAttribute("Count"));
-                        // Once the day has passed, the money count resets to 0; the reader is
-                        // closed first so the file can be rewritten.
-                        if (fCheckDate())
+                        if (reader.Name == "Bonys")
                         {
-                            MoneyCount = 0;
-                            reader.Close();
-                            fSaveMoney(MoneyCount);
+                            _lastBonys = DateTime.Parse(reader.GetAttribute("LastDate"));
+                        }
+                        if (reader.Name == "Money")
+                        {
+                            MoneyCount = Convert.ToInt32(reader.GetAttribute("Count"));
+                            // Once the day has passed, the money count resets to 0; the reader is
+                            // closed first so the file can be rewritten.
+                            if (fCheckDate())
+                            {
+                                MoneyCount = 0;
+                                reader.Close();
+                                fSaveMoney(MoneyCount);
+                            }
                         }
                     }
                 }
             }
-            reader.Close();
+            finally
+            {
+                // Closed also when a stored value fails to parse, so the file is not left locked.
+                reader.Close();
+            }
         }
     }
     //time

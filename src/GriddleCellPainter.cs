@@ -145,9 +145,9 @@ public class GriddleCellPainter : ICell
         griddleCell.typeCell = Griddle.gate.typePaint;
         Griddle.gate.paintedCells[griddleCell.X, griddleCell.Y] = Griddle.gate.typePaint;
 
-        // The coin for a must-paint cell is given on any type of paint, including clearing, but
-        // only once because of addMoney.
-        if (griddleCell.MustPaint)
+        // The coin for a must-paint cell is given when it is painted, and only once because of
+        // addMoney.
+        if (griddleCell.MustPaint && Griddle.gate.typePaint == Griddle.paint)
         {
             fAddMoney(true);
         }

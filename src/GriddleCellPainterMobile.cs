@@ -140,8 +140,8 @@ public class GriddleCellPainterMobile : ICell
         griddleCell.typeCell = Griddle.gate.typePaint;
         Griddle.gate.paintedCells[griddleCell.X, griddleCell.Y] = Griddle.gate.typePaint;
 
-        // Coin given once per must-paint cell, whatever the new state is.
-        if (griddleCell.MustPaint)
+        // Coin given once per must-paint cell, when it is painted.
+        if (griddleCell.MustPaint && Griddle.gate.typePaint == Griddle.paint)
         {
             fAddMoney(true);
         }

@@ -248,8 +248,8 @@ public class GriddleValidationPC : IValidation
 
 	private bool fOnBoard()
 	{
-		// Index 0 is always treated as at the edge; girdSize[gs] is one past the last index.
-		if (blockNumber == 0 || blockNumber == Griddle.gate.girdSize[gs])
+		// The first and the last index are at the edge.
+		if (blockNumber == 0 || blockNumber == Griddle.gate.girdSize[gs] - 1)
 			return true;
 
 		#region Compare index to first and last blocks

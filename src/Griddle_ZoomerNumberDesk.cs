@@ -108,12 +108,12 @@ public class Griddle_ZoomerNumberDesk : MonoBehaviour {
 
 	private void Disable() {
 
-		VOVleft = null;
-		VOVup = null;
-		enabled = false;
-
 		if (hide && VOVleft != null && VOVup != null) {
 			GZNR.fShow();
 		}
+
+		VOVleft = null;
+		VOVup = null;
+		enabled = false;
 	}
 }

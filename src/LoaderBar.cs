@@ -53,6 +53,8 @@ public class LoaderBar : MonoBehaviour
         {
             bar.fillAmount = 1;
             Invoke("fDestroyAll", DESTROY_TIME);
+            // Once is enough: the invoke still runs with the bar stopped.
+            enabled = false;
         }
     }
 

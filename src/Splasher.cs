@@ -72,9 +72,11 @@ public class Splasher : MonoBehaviour
             splash[i].color = new Color(1, 1, 1, Mathf.MoveTowards(splash[i].color.a, splashTarget[i], Time.deltaTime));
         }
 
-        // Any key fades all splashes and moves on to the next one at once.
+        // Any key fades all splashes and moves on to the next one at once, in place of the
+        // pending step.
         if (Input.anyKeyDown)
         {
+            CancelInvoke();
             for (int i = 0; i < count; i++)
                 splashTarget[i] = 0;
             fShow();

@@ -31,7 +31,8 @@ public class Undestroy : MonoBehaviour
 			}
 		}catch
 		{
-			
+			// The link could not be opened: the quit goes on.
+			Application.Quit();
 		}
 	}
 
