@@ -388,7 +388,7 @@ public class GriddleValidationMobile : IValidation
 
 	private bool fOnBoard()
 	{
-		if (blockNumber == 0 || blockNumber == Griddle.gate.girdSize[gs])
+		if (blockNumber == 0 || blockNumber == Griddle.gate.girdSize[gs] - 1)
 			return true;
 
 		#region Compare index to first and last blocks
