@@ -78,6 +78,16 @@ public class ShopTests
     }
 
     [Fact]
+    public void Counting_the_ready_clues_queues_a_line_with_two_of_them_once()
+    {
+        Play.ToLevel(2);
+        Play.Stroke(1, 1, 2, 1);
+        Play.Stroke(6, 1, 7, 1);
+        Play.Do("call Booster.fCountCheck", "frames 1");
+        Assert.Contains("Count: \"1\"", Play.Do("show Booster"));
+    }
+
+    [Fact]
     public void An_empty_booster_opens_the_shop_on_its_page_and_the_free_refill_waits_half_an_hour()
     {
         Play.ToLevel(2);
