@@ -116,7 +116,7 @@ public class Booster : MonoBehaviour
 	/// </summary>
 	public void fAddBooster(int value)
 	{
-		input.fillAmount += cost * (float)value;
+		input.fillAmount += cost * value;
 		LVL.gate.BoosterAmount = input.fillAmount;
 		ProfilerSaver.fSaveBooster();
 		ProfilerSaver.fSaveFile();
@@ -128,7 +128,7 @@ public class Booster : MonoBehaviour
 	/// </summary>
 	public static void fAddStaticBooster(int value)
 	{
-		LVL.gate.BoosterAmount += Const.boosterCost * (float)value;
+		LVL.gate.BoosterAmount += Const.boosterCost * value;
 		ProfilerSaver.fSaveBooster();
 		ProfilerSaver.fSaveFile();
 	}
@@ -147,7 +147,7 @@ public class Booster : MonoBehaviour
 	/// </summary>
 	public static void fBuyBooster(int value)
 	{
-		if ((bool)gate)
+		if (gate != null)
 		{
 			gate.input.fillAmount = value;
 			LVL.gate.BoosterAmount = gate.input.fillAmount;
@@ -166,7 +166,7 @@ public class Booster : MonoBehaviour
 	/// </summary>
 	public static void fSetUnlimeted()
 	{
-		if ((bool)gate)
+		if (gate != null)
 		{
 			gate.input.fillAmount = 1f;
 		}
@@ -174,7 +174,7 @@ public class Booster : MonoBehaviour
 		LVL.gate.BoosterLimitTime = DateTime.Now.AddHours(12.0);
 		ProfilerSaver.fSaveBooster();
 		ProfilerSaver.fSaveFile();
-		if ((bool)gate)
+		if (gate != null)
 		{
 			gate.fCheckTimer();
 		}
@@ -296,7 +296,7 @@ public class Booster : MonoBehaviour
 		allError = 0;
 		// The component is disabled until fEnable runs after the feedback closes, so Update stops
 		// and a second check cannot start during the animation.
-		base.enabled = false;
+		enabled = false;
 		for (int i = 0; i < TargetsToCheck.Count; i++)
 		{
 			switch (TargetsToCheck[i].index)
@@ -644,7 +644,7 @@ public class Booster : MonoBehaviour
 
 	public void fEnable()
 	{
-		base.enabled = true;
+		enabled = true;
 		isCheking = false;
 	}
 

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class Esc : MonoBehaviour
 {
-    public Esc()
-    {
-
-    }
     void Update()
     {
         // Escape loads whichever scene Status.previousScene names.

@@ -72,7 +72,7 @@ public class GriddleCell : MonoBehaviour
 
 	private void Awake()
 	{
-		cellPainter = Status.isMobile ? (ICell)new GriddleCellPainterMobile(this) : new GriddleCellPainter(this);
+		cellPainter = Status.isMobile ? new GriddleCellPainterMobile(this) : new GriddleCellPainter(this);
 	}
 
     /// <summary>
@@ -156,7 +156,7 @@ public class GriddleCell : MonoBehaviour
 				}
 			}
 		}
-		if (Input.mousePosition.x < (float)Screen.width * 0.01f || Input.mousePosition.x > (float)Screen.width * 0.99f)
+		if (Input.mousePosition.x < Screen.width * 0.01f || Input.mousePosition.x > Screen.width * 0.99f)
 		{
 			return true;
 		}
@@ -345,7 +345,7 @@ public class GriddleCell : MonoBehaviour
 		V.fSetSpeed(cell.color, target, 0.6f);
 		// Fades the paint sprite out over about 0.6 s, which is 36 steps at a frameRate of 60, and
 		// then clears it.
-		for (int i = 0; (float)i < 0.6f * Const.frameRate; i++)
+		for (int i = 0; i < 0.6f * Const.frameRate; i++)
 		{
 			cell.color = V.fMoveTowards(cell.color, target);
 			yield return new WaitForSeconds(Const.timeStep);
@@ -398,6 +398,6 @@ public class GriddleCell : MonoBehaviour
 	public void fUseBonusMoney()
 	{
 		SpecialMoney.moneyNum++;
-		GDesc.fSpawnSpecialMoney(base.transform.position);
+		GDesc.fSpawnSpecialMoney(transform.position);
 	}
 }

@@ -83,7 +83,7 @@ public class GriddleSaveLevel : MonoBehaviour {
 			LVL.gate.LevelStars[LVL.gate.PackSelect, LVL.gate.LevelSelect] = MaxStar;
 
 		// Flags a pack-complete animation when the finished level is the last one in the pack.
-		LVL.gate.NextPackAnim = LVL.gate.LevelSelect == LVL.gate.LevelsInPack-1 ? true : false; 
+		LVL.gate.NextPackAnim = LVL.gate.LevelSelect == LVL.gate.LevelsInPack-1; 
 
 		LVL.gate.fNextLevel (LVL.gate.PackSelect, LVL.gate.LevelSelect);
 	}

@@ -70,7 +70,7 @@ public class Griddle_Button_Menu : MonoBehaviour
     public void fPause(bool pause)
     {
         // The game stays paused while any of these windows is open, even if asked to unpause.
-        Status.onPause = fAnyWindowActive() ? true : pause;
+        Status.onPause = fAnyWindowActive() || pause;
     }
 
     private bool fAnyWindowActive()

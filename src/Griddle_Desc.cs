@@ -29,7 +29,7 @@ public class Griddle_Desc : MonoBehaviour {
 
 		GameObject si;
 
-		si = (GameObject)Instantiate(money, pos, Quaternion.Euler(0,0,0));
+		si = Instantiate(money, pos, Quaternion.Euler(0,0,0));
 
 		si.transform.SetParent(moneyParent.transform);
 

@@ -36,8 +36,8 @@ public class Griddle_Mover : MonoBehaviour
     void Awake()
     {
         // Maximum edge overshoot is the sector count plus a two-unit margin.
-        maxDeathX = (float)Griddle.gate.sectorCount[0] + 2;
-        maxDeathY = (float)Griddle.gate.sectorCount[1] + 2;
+        maxDeathX = Griddle.gate.sectorCount[0] + 2;
+        maxDeathY = Griddle.gate.sectorCount[1] + 2;
     }
 
     void Update()

@@ -141,8 +141,8 @@ public class HelpController : MonoBehaviour, ISwipe
 
 	private void fPageEnabled()
 	{
-		btnNext.enabled = (HP.page >= HP.maxPage - 1) ? false : true;
-		btnPrevious.enabled = (HP.page <= 0) ? false : true;
+		btnNext.enabled = HP.page < HP.maxPage - 1;
+		btnPrevious.enabled = HP.page > 0;
 	}
 
 	void FixedUpdate()

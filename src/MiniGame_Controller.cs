@@ -67,7 +67,7 @@ public class MiniGame_Controller : MonoBehaviour
 			{
 				// Every prefab is dealt twice into random free slots, so each Number forms exactly
 				// one pair.
-				GameObject card=Instantiate(CardPrefab[i], fGetVector(), Quaternion.Euler(0, 0, 0)) as GameObject;
+				GameObject card=Instantiate(CardPrefab[i], fGetVector(), Quaternion.Euler(0, 0, 0));
 				card.transform.SetParent(transform);
 				Count++;
 			}

@@ -9,8 +9,4 @@ public class Pagin : MonoBehaviour
     public GameObject obj;
     public RectTransform rect;
     public Image img;
-    public Pagin()
-    {
-
-    }
 }

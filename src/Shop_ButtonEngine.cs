@@ -150,7 +150,7 @@ public class Shop_ButtonEngine : MonoBehaviour
             {
                 // A mistakes item stays visible only while the current mistake count is below its
                 // index.
-                mistakes[i].itemObject.SetActive(LVL.gate.Mistakes < mistakes[i].index ? true : false);
+                mistakes[i].itemObject.SetActive(LVL.gate.Mistakes < mistakes[i].index);
             }
         }
     }

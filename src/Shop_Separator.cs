@@ -10,7 +10,7 @@ public class Shop_Separator : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        bool runPC = Status.isMobile ? false : true;
+        bool runPC = !Status.isMobile;
 
         for (int i = 0; i < windowns.Length; i++)
         {

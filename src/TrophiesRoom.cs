@@ -82,7 +82,7 @@ public class TrophiesRoom : MonoBehaviour, ISwipe
     	{
     		return;
     	}
-        GameObject T = Instantiate (trophie) as GameObject;
+        GameObject T = Instantiate (trophie);
         T.transform.SetParent(pages);
         TrophieObj.gate.rect.anchoredPosition = new Vector2(trophieBasePos.x + trophieStep.x * x + pageStep.x * p, trophieBasePos.y + trophieStep.y * y);
         T.transform.localScale = Vector3.one;
@@ -103,7 +103,7 @@ public class TrophiesRoom : MonoBehaviour, ISwipe
     	{
     		return;
     	}
-        GameObject T = Instantiate (toltipObj) as GameObject;
+        GameObject T = Instantiate (toltipObj);
         T.transform.SetParent(toltip);
         TrophieObj.gate.rect.anchoredPosition = new Vector2(toltipBasePos.x + toltipStep.x * x + pageStep.x * p, toltipBasePos.y + toltipStep.y * y);
         T.transform.localScale = Vector3.one;
@@ -150,8 +150,8 @@ public class TrophiesRoom : MonoBehaviour, ISwipe
     
     void fPageEnabled()
     {
-        btnNext.enabled = (page >= ( maxPage - 1)) ? false : true;
-        btnPrevious.enabled = (page <= 0) ? false : true;
+        btnNext.enabled = page < maxPage - 1;
+        btnPrevious.enabled = page > 0;
     }
     
     /// <summary>

@@ -309,7 +309,7 @@ public class Tutorial_Animations : MonoBehaviour
 
 			if(timer >= time * 5.5f * Const.frameRate && step == 5)
 			{
-				Griddle.gate.cellsScript[xx, yy].fResetSprites();;
+				Griddle.gate.cellsScript[xx, yy].fResetSprites();
 				step = 6;
 			}
 
@@ -392,7 +392,7 @@ public class Tutorial_Animations : MonoBehaviour
 			if(timer >= time * 7f * Const.frameRate && step == 6)
 			{
 				r.sprite = handCrossClicked;
-				Griddle.gate.cellsScript[xx, yy].fResetSprites();;
+				Griddle.gate.cellsScript[xx, yy].fResetSprites();
 				step = 7;
 			}
 			
@@ -446,7 +446,7 @@ public class Tutorial_Animations : MonoBehaviour
 			// Marks one end point every (time/y.Length)*frameRate frames. For example, at 60 fps
 			// with 4 rows that is every 15 frames. The int cast gives 0 once y.Length exceeds
 			// frameRate, and the modulo then throws.
-			if(target == steps[1] && timer % (int)(time/(float)y.Length * Const.frameRate) == 0)
+			if(target == steps[1] && timer % (int)(time/y.Length * Const.frameRate) == 0)
 			{
 				if(ii < y.Length)
 				{

@@ -90,10 +90,10 @@ public class Tutorial_Controller : MonoBehaviour
 
 		// Only one of the four scripts is enabled for a given level and platform, and fNextSlide
 		// forwards to it.
-		TFL0.enabled = type != "prem" && LVL.gate.LevelSelect == 0 && LVL.gate.PackSelect == 0 ? true : false;
-		TFL1.enabled = LVL.gate.LevelSelect == 1 && LVL.gate.PackSelect == 0 ? true : false;
-		TFL6.enabled = LVL.gate.LevelSelect == 0 && LVL.gate.PackSelect == 1 ? true : false;
-		TPL0.enabled = type == "prem" && LVL.gate.LevelSelect == 0 && LVL.gate.PackSelect == 0 ? true : false;
+		TFL0.enabled = type != "prem" && LVL.gate.LevelSelect == 0 && LVL.gate.PackSelect == 0;
+		TFL1.enabled = LVL.gate.LevelSelect == 1 && LVL.gate.PackSelect == 0;
+		TFL6.enabled = LVL.gate.LevelSelect == 0 && LVL.gate.PackSelect == 1;
+		TPL0.enabled = type == "prem" && LVL.gate.LevelSelect == 0 && LVL.gate.PackSelect == 0;
 
 		// Runs after the enables above, so it overrides the maxPage set in the platform branch.
 		if(TFL1.enabled){maxPage = Status.isMobile ? 13 : 10;}
