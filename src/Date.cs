@@ -62,8 +62,7 @@ public class Date
         {
             // An existing file is streamed: Bonys comes before Money, so _lastBonys is set before
             // the check below.
-            XmlTextReader reader = null;
-            reader = new XmlTextReader(path + "/Date.xml");
+            XmlTextReader reader = new XmlTextReader(path + "/Date.xml");
             reader.XmlResolver = null;
             reader.WhitespaceHandling = WhitespaceHandling.None;
             try

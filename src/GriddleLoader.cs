@@ -165,7 +165,7 @@ public class GriddleLoader : MonoBehaviour {
 
 		Griddle.gate.nums = new int[2][][];
 
-		for (int gs = 0, i1 = 1; gs < 2; ++gs, --i1)
+		for (int gs = 0; gs < 2; ++gs)
 			Griddle.gate.nums[gs] = new int[Griddle.gate.girdSize[gs]][];
 
 		for (int i = 0; i < Griddle.gate.nums.Length; ++i)

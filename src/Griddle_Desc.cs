@@ -27,13 +27,11 @@ public class Griddle_Desc : MonoBehaviour {
 
 	public void fSpawnSpecialMoney(Vector3 pos) {
 
-		GameObject si;
+		GameObject specialMoney = Instantiate(money, pos, Quaternion.Euler(0,0,0));
 
-		si = Instantiate(money, pos, Quaternion.Euler(0,0,0));
+		specialMoney.transform.SetParent(moneyParent.transform);
 
-		si.transform.SetParent(moneyParent.transform);
-
-		si.transform.localScale = new Vector3(1,1,1);
+		specialMoney.transform.localScale = new Vector3(1,1,1);
 	}
 
 	public IEnumerator fErr() {

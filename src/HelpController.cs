@@ -65,7 +65,6 @@ public class HelpController : MonoBehaviour, ISwipe
 		// This centres the dots. Example: length 100, 4 pages and size 10 give an offset of 30,
 		// and the first dot's centre lands at start + 35.
 		float posX = (paginationsLength - HP.maxPage * paginationsSize) / 2;
-		float size = paginationsSize;
 
 		for (int i = 0; i < paginations.Length; i++)
 		{
@@ -86,7 +85,7 @@ public class HelpController : MonoBehaviour, ISwipe
 			{
 				paginations[i].img.sprite = paginationsOff;
 			}
-			paginations[i].rect.anchoredPosition = new Vector2(paginationsStart.x + posX + size / 2 + size * i, paginationsStart.y);
+			paginations[i].rect.anchoredPosition = new Vector2(paginationsStart.x + posX + paginationsSize / 2 + paginationsSize * i, paginationsStart.y);
 		}
 	}
 

@@ -22,8 +22,7 @@ public class LVL
         {
             // Not derived from progress; it always returns {PackCount, 0}. fGetLevelMax does the
             // scan.
-            int[] i = {PackCount, 0};
-            return i;
+            return new int[] { PackCount, 0 };
         }
     }
     public int PackSelect;

@@ -124,9 +124,7 @@ public class ProfilerCreator : ProfilerData
     {
         XmlNode levelsNode = player.AppendChild(playerDoc.CreateElement(levels_NodeName));
 
-        XmlElement node;
-
-        node = (XmlElement)levelsNode;
+        XmlElement node = (XmlElement)levelsNode;
         node.SetAttribute(levels_levelSelect, "0");
         node.SetAttribute(levels_packSelect, "0");
         node.SetAttribute(levels_tutorialPage, "0");

@@ -44,7 +44,7 @@ public class ProfilerLevelProgress : ProfilerData
         for (int x = 0; x < Griddle.gate.girdSize[0];x++) {
             // Each row is an element named "x" + row; each cell is stored as "y" + column plus a
             // matching "boosted" + column flag.
-            progressProperties = exist ? (XmlElement)progress["x" + x] : (XmlElement)progress.AppendChild(playerDoc.CreateElement("x" + x));
+            progressProperties = exist ? progress["x" + x] : (XmlElement)progress.AppendChild(playerDoc.CreateElement("x" + x));
 
             for (int y = 0; y < Griddle.gate.girdSize[1]; y++) {
                 progressProperties.SetAttribute("y" + y, Griddle.gate.paintedCells[x, y] + string.Empty);
@@ -79,7 +79,7 @@ public class ProfilerLevelProgress : ProfilerData
         Griddle.gate.playTime = Convert.ToInt32(progress.GetAttribute(progress_Time_AttributeName));
 
         for (int x = 0; x < Griddle.gate.girdSize[0]; x++) {
-            progress = (XmlElement)player["x"+ x];
+            progress = player["x"+ x];
 
             for (int y = 0; y < Griddle.gate.girdSize[1]; y++) {
                 Griddle.gate.paintedCells[x, y] = Convert.ToInt32(progress.GetAttribute("y" + y));
@@ -99,7 +99,7 @@ public class ProfilerLevelProgress : ProfilerData
         bool exist = player.SelectSingleNode("LastScene") != null;
 
         // Reuses a single LastScene element, so only the most recent scene is kept.
-        XmlElement LastScene = exist ? (XmlElement)player["LastScene"] : (XmlElement)player.AppendChild(playerDoc.CreateElement("LastScene"));
+        XmlElement LastScene = exist ? player["LastScene"] : (XmlElement)player.AppendChild(playerDoc.CreateElement("LastScene"));
 
         LastScene.SetAttribute("type", type);
         LastScene.SetAttribute("pack", LVL.gate.PackSelect + string.Empty);
@@ -118,9 +118,7 @@ public class ProfilerLevelProgress : ProfilerData
         if (player.SelectSingleNode("LastScene") == null)
             return 0;
 
-        player = player["LastScene"];
-
-        XmlElement LastScene = (XmlElement)player;
+        XmlElement LastScene = player["LastScene"];
         string type = LastScene.GetAttribute("type");
         LVL.gate.PackSelect = Convert.ToInt32(LastScene.GetAttribute("pack"));
         LVL.gate.LevelSelect = Convert.ToInt32(LastScene.GetAttribute("level"));

@@ -39,7 +39,7 @@ public class ProfilerLoader : ProfilerData
     }
 
     private static void fLoadShop(XmlNode player) {
-        XmlElement node = (XmlElement)player[shop_NodeName];
+        XmlElement node = player[shop_NodeName];
 
         LVL.gate.Money = Convert.ToInt32(Decrypter.fDecrypt(node.GetAttribute(shop_Money_AttributeName)));
 
@@ -61,7 +61,7 @@ public class ProfilerLoader : ProfilerData
     public static void fLoadSettings(XmlNode player)
     {
 
-        XmlElement node = (XmlElement)player[settings_NodeName];
+        XmlElement node = player[settings_NodeName];
 
         Options.SoundVolume = Convert.ToSingle(node.GetAttribute(settings_Sound_AttributeName));
         Options.MusicVolume = Convert.ToSingle(node.GetAttribute(settings_Music_AttributeName));
@@ -77,7 +77,7 @@ public class ProfilerLoader : ProfilerData
 
     }
     public static void fLoadNoConsumable(XmlNode player) {
-        XmlElement node = (XmlElement)player[settings_NodeName];
+        XmlElement node = player[settings_NodeName];
 
         LVL.gate.voted = Convert.ToBoolean(node.GetAttribute(vote_AttributeName));
         LVL.gate.enter = Convert.ToBoolean(node.GetAttribute(enter_AttributeName));
@@ -86,7 +86,7 @@ public class ProfilerLoader : ProfilerData
     }
     private static void fLoadMiniGame(XmlNode player)
     {
-        XmlElement node = (XmlElement)player[minigame_NodeName];
+        XmlElement node = player[minigame_NodeName];
 
         for (int i = 0; i < LVL.gate.MiniGame.Length; i++)
         {
@@ -95,7 +95,7 @@ public class ProfilerLoader : ProfilerData
     }
     private static void fLoadDialogues(XmlNode player)
     {
-        XmlElement node = (XmlElement)player[dialogues_NodeName];
+        XmlElement node = player[dialogues_NodeName];
 
         for (int i = 0; i < LVL.gate.Dialogues.Length; i++)
         {
@@ -103,9 +103,9 @@ public class ProfilerLoader : ProfilerData
         }
     }
     private static void fLoadTrophies(XmlNode player) {
-        XmlElement node1 = (XmlElement)player[trophies_NodeName][trophies_Count_NodeName];
-        XmlElement node2 = (XmlElement)player[trophies_NodeName][trophies_Showed_NodeName];
-        XmlElement hintsAmount = (XmlElement)player[trophies_NodeName][trophies_Hints_NodeName]; 
+        XmlElement node1 = player[trophies_NodeName][trophies_Count_NodeName];
+        XmlElement node2 = player[trophies_NodeName][trophies_Showed_NodeName];
+        XmlElement hintsAmount = player[trophies_NodeName][trophies_Hints_NodeName]; 
 
         for (int i = 0; i < TrophiesController.trophies.Length; i++) {
             TrophiesController.trophies[i].amount = Convert.ToInt32(Decrypter.fDecrypt(node1.GetAttribute(trophies_AttributeName + i)));
@@ -122,10 +122,8 @@ public class ProfilerLoader : ProfilerData
     {
         XmlNode levelsNode = player[levels_NodeName];
 
-        XmlElement node;
-
         //general
-        node = (XmlElement)levelsNode;
+        XmlElement node = (XmlElement)levelsNode;
         
         LVL.gate.LevelSelect = Convert.ToInt32(node.GetAttribute(levels_levelSelect));
         LVL.gate.PackSelect = Convert.ToInt32(node.GetAttribute(levels_packSelect));
@@ -150,7 +148,7 @@ public class ProfilerLoader : ProfilerData
             for (int j = 0; j < LVL.gate.LevelsInPack; j++) {
                 // Each pack and level element must exist; a missing one leaves node null and the
                 // read throws.
-                node = (XmlElement)levelsNode[levels_packHeader + i + levels_levelHeader + j];
+                node = levelsNode[levels_packHeader + i + levels_levelHeader + j];
                 
                 LVL.gate.LevelBuyed[i, j] = Convert.ToBoolean(Decrypter.fDecrypt(node.GetAttribute(levels_Buy_AttributeName)));
                 LVL.gate.LevelOpen[i, j] = Convert.ToBoolean(Decrypter.fDecrypt(node.GetAttribute(levels_Status_AttributeName)));
@@ -164,7 +162,7 @@ public class ProfilerLoader : ProfilerData
     public static void fLoadTutorial() {
         XmlNode player = ProfilerSystems.fGetNodeOfSelectProfile();
 
-        XmlElement node = (XmlElement)player[levels_NodeName];
+        XmlElement node = player[levels_NodeName];
 
         Tutorial_Controller.getPage = Convert.ToInt32(node.GetAttribute(levels_tutorialPage));
         Tutorial_Controller.getPage2 = Convert.ToInt32(node.GetAttribute(levels_tutorialPage2));
@@ -174,7 +172,7 @@ public class ProfilerLoader : ProfilerData
     public static int fLoadTutorialHint() {
         XmlNode player = ProfilerSystems.fGetNodeOfSelectProfile();
 
-        XmlElement node = (XmlElement)player[levels_NodeName];
+        XmlElement node = player[levels_NodeName];
 
         return Convert.ToInt32(node.GetAttribute(levels_tutorialHint));
     }
@@ -193,7 +191,7 @@ public class ProfilerLoader : ProfilerData
         //packs and levels
         for (int i = 0; i < LVL.gate.PackCount; i++) {
             for (int j = 0; j < LVL.gate.LevelsInPack; j++) {
-                node = (XmlElement)levelsNode[levels_packHeader + i + levels_levelHeader + j];
+                node = levelsNode[levels_packHeader + i + levels_levelHeader + j];
 
                 if(Convert.ToBoolean(Decrypter.fDecrypt(node.GetAttribute(levels_Status_AttributeName))))
                     levels++;
@@ -204,7 +202,7 @@ public class ProfilerLoader : ProfilerData
     
     public static int fLoadMoney(XmlNode player)
     {
-        XmlElement node = (XmlElement)player[shop_NodeName];
+        XmlElement node = player[shop_NodeName];
 
         return Convert.ToInt32(Decrypter.fDecrypt(node.GetAttribute(shop_Money_AttributeName)));
     }

@@ -189,7 +189,6 @@ public class TrophiesRoom : MonoBehaviour, ISwipe
 		{
 			maxPage--;
 			float step = (paginationsLength - maxPage * paginationsSize) / 2;
-			float size = paginationsSize;
 			for(int i = 0; i < paginations.Length; i++)
 			{
 				if(i < maxPage)
@@ -208,13 +207,12 @@ public class TrophiesRoom : MonoBehaviour, ISwipe
 				{
 					paginations[i].img.sprite = paginationsOff;
 				}
-				paginations[i].rect.anchoredPosition = new Vector2(paginationsStart.x + step + size / 2 + size * i, paginationsStart.y);
+				paginations[i].rect.anchoredPosition = new Vector2(paginationsStart.x + step + paginationsSize / 2 + paginationsSize * i, paginationsStart.y);
 			}
 		}
 		else
 		{
 			float step = (paginationsLength - maxPage * paginationsSize) / 2;
-			float size = paginationsSize;
 			for(int i = 0; i < paginations.Length; i++)
 			{
 				if(i < maxPage)
@@ -233,7 +231,7 @@ public class TrophiesRoom : MonoBehaviour, ISwipe
 				{
 					paginations[i].img.sprite = paginationsOff;
 				}
-				paginations[i].rect.anchoredPosition = new Vector2(paginationsStart.x + step + size / 2 + size * i, paginationsStart.y);
+				paginations[i].rect.anchoredPosition = new Vector2(paginationsStart.x + step + paginationsSize / 2 + paginationsSize * i, paginationsStart.y);
 			}
 		}
 	}
