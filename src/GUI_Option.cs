@@ -91,13 +91,13 @@ public class GUI_Option : MonoBehaviour
             else
             {
                 // Если главное меню
-				if(SceneManager.fActiveSceneIs("MainMenu"))
+				if(SceneManager.fActiveSceneIs(Scenes.mainMenu))
 				{
                     Application.Quit();
                     return;
 				}
 				// Если карта
-				if(SceneManager.fActiveSceneIs("Map"))
+				if(SceneManager.fActiveSceneIs(Scenes.map))
 				{
 					// Скрытие текста о временной недоступности уровней
 					if(UnbyeWord.activeInHierarchy==true)
@@ -132,18 +132,18 @@ public class GUI_Option : MonoBehaviour
                     return;
 					}
 				}
-                if (SceneManager.fActiveSceneIs("Trophies"))
+                if (SceneManager.fActiveSceneIs(Scenes.trophies))
 				{
                         SceneManager.fLoadScene(Status.previousScene);
                         return;
 				}
-				if(SceneManager.fActiveSceneIs("MiniGame"))
+				if(SceneManager.fActiveSceneIs(Scenes.miniGame))
 				{
                     Status.onPause = false;
                     SceneManager.fLoadScene(Scenes.map);
                     return;
 				}
-				if(SceneManager.fActiveSceneIs("Griddle"))
+				if(SceneManager.fActiveSceneIs(Scenes.level))
 				{
                     GBM.fShowMenu(!GBM.MenuPause.activeInHierarchy);
 					return;

@@ -66,7 +66,7 @@ public class GriddleCell : MonoBehaviour
 	private ICell cellPainter;
 
 	/// <summary>
-	/// Declared but not read in this class; the edge margin in fBreak uses its own 0.01 literal.
+	/// The share of the screen width at either edge where fBreak ignores input.
 	/// </summary>
 	private const float GRIDDLE_DEATH_ZONE = 0.01f;
 
@@ -156,7 +156,7 @@ public class GriddleCell : MonoBehaviour
 				}
 			}
 		}
-		if (Input.mousePosition.x < Screen.width * 0.01f || Input.mousePosition.x > Screen.width * 0.99f)
+		if (Input.mousePosition.x < Screen.width * GRIDDLE_DEATH_ZONE || Input.mousePosition.x > Screen.width * (1 - GRIDDLE_DEATH_ZONE))
 		{
 			return true;
 		}

@@ -98,9 +98,9 @@ public class GriddleSpawnNumbers : MonoBehaviour
                 }
             }
 
-            // Clue tables hold 5 lines each, so column i belongs to table i / 5. fStart records
+            // Clue tables hold ROWS_IN_DESK lines each, so column i belongs to table i / ROWS_IN_DESK. fStart records
             // text positions after the column's texts have been added.
-            GB.upNumberTable[i / 5].GetComponent<Griddle_NumberTable>().fStart();
+            GB.upNumberTable[i / Const.ROWS_IN_DESK].GetComponent<Griddle_NumberTable>().fStart();
         }
 
         // The deepest clue stack over all columns, e.g. 3 when the longest column has three
@@ -134,7 +134,7 @@ public class GriddleSpawnNumbers : MonoBehaviour
                 }
             }
 
-            GB.leftNumberTable[i / 5].GetComponent<Griddle_NumberTable>().fStart();
+            GB.leftNumberTable[i / Const.ROWS_IN_DESK].GetComponent<Griddle_NumberTable>().fStart();
         }
 
         GriddleDeskScaler.maxLine = max;
@@ -165,12 +165,12 @@ public class GriddleSpawnNumbers : MonoBehaviour
         {
             // Column clues are drawn one order below their default.
             obj.sortingOrder -= 1;
-            GB.upNumberTable[i / 5].GetComponent<Griddle_NumberTable>().texts.Add(obj);
+            GB.upNumberTable[i / Const.ROWS_IN_DESK].GetComponent<Griddle_NumberTable>().texts.Add(obj);
         }
 
         if (parent == parentLeft)
         {
-            GB.leftNumberTable[i / 5].GetComponent<Griddle_NumberTable>().texts.Add(obj);
+            GB.leftNumberTable[i / Const.ROWS_IN_DESK].GetComponent<Griddle_NumberTable>().texts.Add(obj);
         }
 
         // The prefab's first child must carry the highlight SpriteRenderer.

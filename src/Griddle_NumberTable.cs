@@ -37,7 +37,7 @@ public class Griddle_NumberTable : MonoBehaviour
 
     /// <summary>
     /// Registers itself with the table, so this must run in Awake before the spawners index
-    /// upNumberTable and leftNumberTable by i / 5. type must be "Left" or "Up".
+    /// upNumberTable and leftNumberTable by i / Const.ROWS_IN_DESK. type must be "Left" or "Up".
     /// </summary>
     private void Awake()
     {

@@ -32,7 +32,7 @@ public class Griddle_SpecialMoney_Animation : MonoBehaviour
             transform.localScale -= new Vector3(0.04f, 0.04f, 0.04f);
             p.startColor -= new Color(0.0f, 0.0f, 0.0f, 0.08f);
 
-            yield return new WaitForSeconds(0.04f);
+            yield return new WaitForSeconds(Const.timeStep);
         }
 
         Destroy(gameObject);

@@ -73,8 +73,8 @@ public class Griddle_Table : MonoBehaviour
 	{
 		// The girdSize values are integers, so the division truncates first: a size of 12 gives 12
 		// / 5 = 2, and 2 + 2.8 = 4.8.
-		float lenLeft = (float)(Griddle.gate.girdSize[0] / 5 + 2.8);
-		float lenUp = (float)(Griddle.gate.girdSize[1] / 5 + 2.8);
+		float lenLeft = (float)(Griddle.gate.girdSize[0] / Const.ROWS_IN_DESK + 2.8);
+		float lenUp = (float)(Griddle.gate.girdSize[1] / Const.ROWS_IN_DESK + 2.8);
 
 		// Размер collider-а
 		collider.size = new Vector3(

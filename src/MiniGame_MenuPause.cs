@@ -70,7 +70,7 @@ public class MiniGame_MenuPause : MonoBehaviour
         // Levels are saved before the file write so the file holds the current level state.
         ProfilerSaver.fSaveLevels();
         ProfilerSaver.fSaveFile();
-        ProfilerLevelProgress.fSaveLastScene("MiniGame");
+        ProfilerLevelProgress.fSaveLastScene(Scenes.miniGame);
         Destroy(this);
     }
 }

@@ -123,9 +123,9 @@ public class ProfilerLevelProgress : ProfilerData
         LVL.gate.PackSelect = Convert.ToInt32(LastScene.GetAttribute("pack"));
         LVL.gate.LevelSelect = Convert.ToInt32(LastScene.GetAttribute("level"));
         switch (type) {
-            case "MiniGame":
+            case Scenes.miniGame:
                 return 1;
-            case "Dialogue":
+            case Scenes.dialogue:
                 return 2;
         }
         return 0;

@@ -31,7 +31,7 @@ public class SpecialMoney {
             { 103, 100, 101 },
 	};
 
-	public static int[] dropList = new int[10];
+	public static int[] dropList = new int[MAX_MONEY_PER_LEVEL];
 	public static int moneyNum = 0;
 	public static int moneyMax = 0;
 	public static int dropSeed = 0;
@@ -113,7 +113,7 @@ public class SpecialMoney {
 
 		if (c >= 0 && c < CHANCE_FIRST_COLUM)
 			return dropChance[i, 0];
-		if (c >= CHANCE_FIRST_COLUM && c < 75)
+		if (c >= CHANCE_FIRST_COLUM && c < CHANCE_FIRST_COLUM + CHANCE_SECOND_COLUM)
 			return dropChance[i, 1];
 		return dropChance[i, 2];
 	}

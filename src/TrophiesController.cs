@@ -265,13 +265,13 @@ public class TrophiesController
 		{
 			for(int j = 0; j < LVL.gate.LevelsInPack; j++)
 			{
-				if(LVL.gate.LevelStars[i,j] == 3)
+				if(LVL.gate.LevelStars[i,j] == LVL.StarsCount)
 				{
 					
-					trophies[5].amount += 3;
-					trophies[13].amount += 3;
+					trophies[5].amount += LVL.StarsCount;
+					trophies[13].amount += LVL.StarsCount;
 					
-					trophies[19].amount += 3;
+					trophies[19].amount += LVL.StarsCount;
 				}
 			}
 		}
