@@ -203,7 +203,7 @@ public class Booster : MonoBehaviour
 	/// </summary>
 	public void fAdd(int index, int value)
 	{
-		int num = 0;
+		int boosted = 0;
 		switch (index)
 		{
 		case 0:
@@ -212,7 +212,7 @@ public class Booster : MonoBehaviour
 			{
 				if (Griddle.gate.boostedCells[value, j])
 				{
-					num++;
+					boosted++;
 				}
 			}
 			break;
@@ -223,7 +223,7 @@ public class Booster : MonoBehaviour
 			{
 				if (Griddle.gate.boostedCells[j, value])
 				{
-					num++;
+					boosted++;
 				}
 			}
 			break;
@@ -234,7 +234,7 @@ public class Booster : MonoBehaviour
 		switch (index)
 		{
 		case 0:
-			if (num != Griddle.gate.girdSize[1])
+			if (boosted != Griddle.gate.girdSize[1])
 			{
 				TargetsToCheck.Add(new TargetToCheck(index, value));
 				break;
@@ -250,7 +250,7 @@ public class Booster : MonoBehaviour
 			}
 			break;
 		case 1:
-			if (num != Griddle.gate.girdSize[0])
+			if (boosted != Griddle.gate.girdSize[0])
 			{
 				TargetsToCheck.Add(new TargetToCheck(index, value));
 				break;
@@ -316,7 +316,7 @@ public class Booster : MonoBehaviour
 				// A line counts as wrong if any painted cell is not a MustPaint cell. Painted
 				// MustPaint cells and unpainted cells are ignored, so a line with missing paint
 				// still counts as right.
-				int num2 = 0;
+				int wrongInRow = 0;
 				for (int m = 0; m < Griddle.gate.girdSize[1]; m++)
 				{
 					if (Griddle.gate.cellsScript[TargetsToCheck[i].value, m].MustPaint && Griddle.gate.cellsScript[TargetsToCheck[i].value, m].typeCell == Griddle.paint)
@@ -325,10 +325,10 @@ public class Booster : MonoBehaviour
 					}
 					if (Griddle.gate.cellsScript[TargetsToCheck[i].value, m].typeCell == Griddle.paint)
 					{
-						num2++;
+						wrongInRow++;
 					}
 				}
-				if (num2 == 0)
+				if (wrongInRow == 0)
 				{
 					allRight++;
 					done[0][TargetsToCheck[i].value] = true;
@@ -361,7 +361,7 @@ public class Booster : MonoBehaviour
 					}
 					break;
 				}
-				int num = 0;
+				int wrongInColumn = 0;
 				for (int j = 0; j < Griddle.gate.girdSize[0]; j++)
 				{
 					if (Griddle.gate.cellsScript[j, TargetsToCheck[i].value].MustPaint && Griddle.gate.cellsScript[j, TargetsToCheck[i].value].typeCell == Griddle.paint)
@@ -370,10 +370,10 @@ public class Booster : MonoBehaviour
 					}
 					if (Griddle.gate.cellsScript[j, TargetsToCheck[i].value].typeCell == Griddle.paint)
 					{
-						num++;
+						wrongInColumn++;
 					}
 				}
-				if (num == 0)
+				if (wrongInColumn == 0)
 				{
 					allRight++;
 					done[1][TargetsToCheck[i].value] = true;
@@ -514,7 +514,7 @@ public class Booster : MonoBehaviour
 	/// </summary>
 	private int fRecalculate()
 	{
-		int num = 0;
+		int pending = 0;
 		if (TargetsToCheck.Count == 0)
 		{
 			return 0;
@@ -541,9 +541,9 @@ public class Booster : MonoBehaviour
 			{
 				ligthLeft[TargetsToCheck[i].value].SetActive(true);
 			}
-			num++;
+			pending++;
 		}
-		return num;
+		return pending;
 	}
 
 	public void fHideLight()
@@ -592,35 +592,35 @@ public class Booster : MonoBehaviour
 			freeAdd.enabled = true;
 			return true;
 		}
-		string text = string.Empty;
-		string text2 = string.Empty;
-		string text3 = string.Empty;
+		string hours = string.Empty;
+		string minutes = string.Empty;
+		string seconds = string.Empty;
 		freeAdd.enabled = false;
 		if (timeSpan.Hours <= 9)
 		{
-			text = "0" + timeSpan.Hours;
+			hours = "0" + timeSpan.Hours;
 		}
 		else
 		{
-			text = timeSpan.Hours.ToString();
+			hours = timeSpan.Hours.ToString();
 		}
 		if (timeSpan.Minutes <= 9)
 		{
-			text2 = "0" + timeSpan.Minutes;
+			minutes = "0" + timeSpan.Minutes;
 		}
 		else
 		{
-			text2 = timeSpan.Minutes.ToString();
+			minutes = timeSpan.Minutes.ToString();
 		}
 		if (timeSpan.Seconds <= 9)
 		{
-			text3 = "0" + timeSpan.Seconds;
+			seconds = "0" + timeSpan.Seconds;
 		}
 		else
 		{
-			text3 = timeSpan.Seconds.ToString();
+			seconds = timeSpan.Seconds.ToString();
 		}
-		timeText.text = "00:" + text2 + ":" + text3;
+		timeText.text = "00:" + minutes + ":" + seconds;
 		return false;
 	}
 

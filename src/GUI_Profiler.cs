@@ -58,16 +58,16 @@ public class GUI_Profiler : MonoBehaviour
     private void fSetProfileButtons()
     {
         // Entries left null by the lookup hide their button; there are as many slots as buttons.
-        string[] profs = new string[ProfileName.Length];
+        string[] names = new string[ProfileName.Length];
 
-        ProfilerSystems.fSetProfileNames(ref profs);
+        ProfilerSystems.fSetProfileNames(ref names);
 
-        for (int i = 0; i < profs.Length; i++)
+        for (int i = 0; i < names.Length; i++)
         {
-            if (profs[i] != null)
+            if (names[i] != null)
             {
                 ProfileName[i].gameObject.SetActive(true);
-                ProfileNameText[i].text = profs[i];
+                ProfileNameText[i].text = names[i];
             }
             else
                 ProfileName[i].gameObject.SetActive(false);

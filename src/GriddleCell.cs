@@ -256,18 +256,18 @@ public class GriddleCell : MonoBehaviour
 		onHover.sprite = GDesc.Null;
 		numberMesh.enabled = false;
 		number.text = string.Empty;
-		int num;
+		int type;
 		if (!Griddle.gate.isTypeCross)
 		{
-			num = 0;
+			type = 0;
 		}
 		else
 		{
-			num = 1;
+			type = 1;
 		}
 		// Hides the clone only while the mouse button for the current paint type is held;
 		// paintType is indexed 0 for paint and 1 for cross.
-		if (Input.GetMouseButton(Griddle.gate.paintType[num]))
+		if (Input.GetMouseButton(Griddle.gate.paintType[type]))
 		{
 			cellClone.enabled = false;
 		}

@@ -154,10 +154,10 @@ public class GriddleCellController : MonoBehaviour
         }
     }
 
-    private void fEndPoint(int num)
+    private void fEndPoint(int order)
     {
-        Griddle.gate.cellsScript[index[0], index[1]].number.text = num + string.Empty;
-        Tutorial_Static.selectedCell = num;
+        Griddle.gate.cellsScript[index[0], index[1]].number.text = order + string.Empty;
+        Tutorial_Static.selectedCell = order;
 
         if (!Griddle.gate.isTypeCross)
         {
@@ -169,7 +169,7 @@ public class GriddleCellController : MonoBehaviour
         }
     }
 
-    private void fPaint(int t)
+    private void fPaint(int type)
     {
         // Boosted cells keep their state and are never repainted by a drag.
         if (Griddle.gate.cellsScript[index[0], index[1]].Boosted)
@@ -203,7 +203,7 @@ public class GriddleCellController : MonoBehaviour
 
         // The cell is committed only in the frame its button is released; otherwise it stays a
         // preview.
-        if (Input.GetMouseButtonUp(Griddle.gate.paintType[t]))
+        if (Input.GetMouseButtonUp(Griddle.gate.paintType[type]))
         {
             Tutorial_Static.selectedCell = 0;
 

@@ -137,10 +137,10 @@ public class GriddleLoader : MonoBehaviour {
 				if (Griddle.gate.controlCells [i, j] == Griddle.paint)
 					Griddle.gate.controlCellsCount++;
 				
-				int num = System.Convert.ToInt32 (doc.SelectSingleNode ("gLevel/UnColor_False/x" + i + "y" + j).InnerText);
+				int argb = System.Convert.ToInt32 (doc.SelectSingleNode ("gLevel/UnColor_False/x" + i + "y" + j).InnerText);
 				// Masks the int to its 32 bits, so a negative colour such as 0xFF000000 stays a
 				// positive long before the bytes are split out.
-				long value = num & 0xFFFFFFFF;
+				long value = argb & 0xFFFFFFFF;
 
 				Griddle.gate.coloredCells [i, j] = fGetColor(value);
 			}

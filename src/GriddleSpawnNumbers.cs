@@ -151,9 +151,9 @@ public class GriddleSpawnNumbers : MonoBehaviour
         number.transform.SetParent(parent);
         number.transform.localPosition = pos;
 
-        TextMeshPro obj = number.GetComponent<TextMeshPro>();
+        TextMeshPro text = number.GetComponent<TextMeshPro>();
 
-        obj.text = s;
+        text.text = s;
 
         // A "0" clue makes the booster cross out the whole line at once.
         if (s == Convert.ToString(0))
@@ -164,18 +164,18 @@ public class GriddleSpawnNumbers : MonoBehaviour
         if (parent == parentUp)
         {
             // Column clues are drawn one order below their default.
-            obj.sortingOrder -= 1;
-            GB.upNumberTable[i / Const.ROWS_IN_DESK].GetComponent<Griddle_NumberTable>().texts.Add(obj);
+            text.sortingOrder -= 1;
+            GB.upNumberTable[i / Const.ROWS_IN_DESK].GetComponent<Griddle_NumberTable>().texts.Add(text);
         }
 
         if (parent == parentLeft)
         {
-            GB.leftNumberTable[i / Const.ROWS_IN_DESK].GetComponent<Griddle_NumberTable>().texts.Add(obj);
+            GB.leftNumberTable[i / Const.ROWS_IN_DESK].GetComponent<Griddle_NumberTable>().texts.Add(text);
         }
 
         // The prefab's first child must carry the highlight SpriteRenderer.
         GNA.animImage[X][i][j] = number.transform.GetChild(0).GetComponent<SpriteRenderer>();
-        GNA.numberText[X][i][j] = obj;
+        GNA.numberText[X][i][j] = text;
 
         GA.griddleShowedImages.Add(GNA.animImage[X][i][j]);
         GA.griddleHidedImages.Add(GNA.animImage[X][i][j]);
@@ -187,20 +187,20 @@ public class GriddleSpawnNumbers : MonoBehaviour
     {
         // Lights always go under parentLight, so the parent argument only chooses the booster
         // list.
-        GameObject number = Instantiate(light);
+        GameObject clueLight = Instantiate(light);
 
-        number.transform.SetParent(parentLight);
-        number.transform.localPosition = pos;
+        clueLight.transform.SetParent(parentLight);
+        clueLight.transform.localPosition = pos;
         // Starts hidden. Only lights that are shown later appear.
-        number.SetActive(false);
+        clueLight.SetActive(false);
 
         if (parent == parentUp)
         {
-            Booster.gate.ligthUp.Add(number);
+            Booster.gate.ligthUp.Add(clueLight);
         }
         else
         {
-            Booster.gate.ligthLeft.Add(number);
+            Booster.gate.ligthLeft.Add(clueLight);
         }
     }
 }

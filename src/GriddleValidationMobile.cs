@@ -58,56 +58,56 @@ public class GriddleValidationMobile : IValidation
 		Booster.gate.fReset();
 		for (int i = 0; i < Griddle.gate.girdSize[1]; i++)
 		{
-			int f = 0;
-			int g = 0;
+			int run = 0;
+			int runCount = 0;
 
             for (int j = 0; j < Griddle.gate.girdSize[0]; j++)
 			{
 				if (Griddle.gate.paintedCells[j, i] == Griddle.paint) // если клетка закрашена
 				{
-					f++;
+					run++;
 
 					// A run that reaches the last cell has no unpainted cell after it, so it is
 					// stored here. Without this, a run touching the edge would be lost.
 					if (j == Griddle.gate.girdSize[0] - 1)
 					{
-						columns[i, g] = f;
-						f = 0;
-						g++;
+						columns[i, runCount] = run;
+						run = 0;
+						runCount++;
 					}
 				}
-				else if (f != 0)
+				else if (run != 0)
 				{
-					columns[i, g] = f;
-					f = 0;
-					g++;
+					columns[i, runCount] = run;
+					run = 0;
+					runCount++;
 				}
 			}
 		}
 
 		for (int i = 0; i < Griddle.gate.girdSize[0]; i++)
 		{
-			int f = 0;
-			int g = 0;
+			int run = 0;
+			int runCount = 0;
 
 			for (int j = 0; j < Griddle.gate.girdSize[1]; j++)
 			{
 				if (Griddle.gate.paintedCells[i, j] == Griddle.paint)
 				{
-					f++;
+					run++;
 
 					if (j == Griddle.gate.girdSize[1] - 1)
 					{
-						rows[i, g] = f;
-						f = 0;
-						g++;
+						rows[i, runCount] = run;
+						run = 0;
+						runCount++;
 					}
 				}
-				else if (f != 0)
+				else if (run != 0)
 				{
-					rows[i, g] = f;
-					f = 0;
-					g++;
+					rows[i, runCount] = run;
+					run = 0;
+					runCount++;
 				}
 			}
 		}
@@ -158,52 +158,52 @@ public class GriddleValidationMobile : IValidation
 	}
 
 	/// <summary>
-	/// number 0 means rows and 1 means columns; ii selects the length of the clue list. Returns
-	/// after matching the first clue that is not yet ready.
+	/// number 0 means rows and 1 means columns; otherAxis selects the length of the clue list.
+	/// Returns after matching the first clue that is not yet ready.
 	/// </summary>
 	private bool fAddon(int number, int index, int value, int maxValue)
 	{
-		int ii = 0;
-		int snum = 0;
+		int otherAxis = 0;
+		int clueSum = 0;
 
 		if (number == 0)
-			ii = 1;
+			otherAxis = 1;
 		else
-			ii = 0;
+			otherAxis = 0;
 
-		// snum is the sum of the line's clues. Example: clues 3,1 give 4, and painted runs summing
-		// to 4 or less pass the check below.
-		for (int i = 0; i < Griddle.gate.girdSize[ii]; i++)
+		// clueSum is the sum of the line's clues. Example: clues 3,1 give 4, and painted runs
+		// summing to 4 or less pass the check below.
+		for (int i = 0; i < Griddle.gate.girdSize[otherAxis]; i++)
 		{
-			snum += Griddle.gate.nums[number][index][i];
+			clueSum += Griddle.gate.nums[number][index][i];
 		}
 
-		for (int j = 0; j < Griddle.gate.girdSize[ii]; j++)
+		for (int j = 0; j < Griddle.gate.girdSize[otherAxis]; j++)
 		{
 			if (Griddle.gate.nums[number][index][j] == value && !GV.GNA.isReady(number, index, j))
 			{
-				int a = 0;
-				int b = 0;
+				int clues = 0;
+				int readyClues = 0;
 
 				fPaint(number, index, j);
-				for (int k = 0; k < Griddle.gate.girdSize[ii]; k++)
+				for (int k = 0; k < Griddle.gate.girdSize[otherAxis]; k++)
 				{
 					if (Griddle.gate.nums[number][index][k] > 0)
-						a++;
+						clues++;
 
 					if (GV.GNA.isReady(number, index, k))
-						b++;
+						readyClues++;
 				}
 
 				// When every positive clue in the line is ready, the line counts as solved: if the
 				// painted total does not exceed the clue sum, Booster is told and all clues are
 				// animated as done.
-				if (a == b)
+				if (clues == readyClues)
 				{
-					if (maxValue <= snum)
+					if (maxValue <= clueSum)
 					{
 						Booster.gate.fAdd(number,index);
-						for (int k = 0; k < Griddle.gate.girdSize[ii]; k++)
+						for (int k = 0; k < Griddle.gate.girdSize[otherAxis]; k++)
 						{
 							if (Griddle.gate.nums[number][index][k] != 0 && GV.GNA.isReady(number, index, k))
 							{

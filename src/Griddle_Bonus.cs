@@ -31,7 +31,7 @@ public class Griddle_Bonus : MonoBehaviour
     private float bonusDecrementSpeed;
     private float bonusToNullSpeed;
 
-    private const float MAGIC_NUMBER = 10f;
+    private const float MAX_DIFFICULTY = 10f;
 
     private int tempBonus;
     private const int BONUS_PACK = 5;
@@ -56,7 +56,7 @@ public class Griddle_Bonus : MonoBehaviour
 
         // Higher difficulty means fewer points are needed. This assumes difficulty runs 0..10: at
         // 5, with max 20 and min 10, bonusNeed is 15.
-        bonusNeed = maxBonusNeed - (maxBonusNeed - minBonusNeed) * (Griddle.gate.difficulty / MAGIC_NUMBER);
+        bonusNeed = maxBonusNeed - (maxBonusNeed - minBonusNeed) * (Griddle.gate.difficulty / MAX_DIFFICULTY);
         BonusBar.fillAmount = bonusMinValue;
         // With Bonus 0, the target is bonusMinValue, the bar's resting fill.
         AddBonus = Bonus / bonusNeed + bonusMinValue;

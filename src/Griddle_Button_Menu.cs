@@ -286,11 +286,11 @@ public class Griddle_Button_Menu : MonoBehaviour
 
     public void fSwitchPaintType()
     {
-        // Swaps which mouse button paints and which crosses; paintType[t] is read on release.
-        bool t = Griddle.gate.paintType[0] == 0;
+        // Swaps which mouse button paints and which crosses; paintType is read on release.
+        bool leftPaints = Griddle.gate.paintType[0] == 0;
 
-        Griddle.gate.paintType[0] = t ? 1 : 0;
-        Griddle.gate.paintType[1] = t ? 0 : 1;
+        Griddle.gate.paintType[0] = leftPaints ? 1 : 0;
+        Griddle.gate.paintType[1] = leftPaints ? 0 : 1;
     }
 
     public void fHintsCount()

@@ -23,10 +23,10 @@ public class Griddle_Button_Toltip : MonoBehaviour {
     /// Returns false when every control cell is already painted; with no hints of this kind left it
     /// pauses and opens the shop instead.
     /// </summary>
-    bool fIsHasHint(int num) {
+    bool fIsHasHint(int hint) {
         if (Griddle.gate.paintedTrueCellsCount >= Griddle.gate.controlCellsCount)
             return false;
-        if (LVL.gate.Hints[num] <= 0) {
+        if (LVL.gate.Hints[hint] <= 0) {
             Griddle_Button_Menu.gate.fPause(true);
             Griddle_Button_Menu.gate.fShowShop(0);
             return false;
@@ -38,8 +38,8 @@ public class Griddle_Button_Toltip : MonoBehaviour {
     /// Spends one hint, saves shop and trophies, then refreshes counters. The single-cell hint
     /// skips validation here because the flying hint validates on arrival.
     /// </summary>
-    void fUseHint(int num) {
-        LVL.gate.Hints[num]--;
+    void fUseHint(int hint) {
+        LVL.gate.Hints[hint]--;
         TrophiesController.fUseHints(1);
         ProfilerSaver.fSaveShop();
         ProfilerSaver.fSaveTrophies();
@@ -47,7 +47,7 @@ public class Griddle_Button_Toltip : MonoBehaviour {
         Griddle_Button_Menu.gate.fHintsCount();
         ++Griddle.gate.usedHints;
 
-        if (num != 0)
+        if (hint != 0)
             GV.fValidate();
     }
 
@@ -107,35 +107,35 @@ public class Griddle_Button_Toltip : MonoBehaviour {
 
         // Each row scores hint sum minus painted cells; a random row is drawn until it hits the
         // max score.
-        int tmpRow = 0;
+        int row = 0;
         int[] maxRows = new int[Griddle.gate.girdSize[1]];
 
         for (i = 0; i < Griddle.gate.girdSize[1]; i++) {
-            int tmp = 0;
+            int clueSum = 0;
             for (j = 0; j < Griddle.gate.girdSize[0]; j++) {
                 if (Griddle.gate.paintedCells[j, i] == Griddle.paint) {
                     maxRows[i]++;
                 }
                 // nums[1][i] holds the row's clue numbers; their sum is the count of cells the row
                 // should have painted.
-                tmp += Griddle.gate.nums[1][i][j];
+                clueSum += Griddle.gate.nums[1][i][j];
             }
-            maxRows[i] = tmp - maxRows[i];
+            maxRows[i] = clueSum - maxRows[i];
         }
 
         for (int k = Griddle.gate.paintedTrueCellsCount; k < Griddle.gate.controlCellsCount;) {
             // Redraws until the maximum is hit; the loop only ends on break, and a row always has
             // the max, so it ends.
-            tmpRow = Random.Range(0, maxRows.Length);
-            if (maxRows[tmpRow] == Mathf.Max(maxRows))
+            row = Random.Range(0, maxRows.Length);
+            if (maxRows[row] == Mathf.Max(maxRows))
                 break;
         }
 
         // Each next cell starts 0.03 s later, giving a sweep along the row.
-        float plus = 0f;
+        float timeout = 0f;
         for (i = 0; i < Griddle.gate.girdSize[0]; i++) {
-            Griddle.gate.cellsScript[i, tmpRow].fLetsPaintToltip(plus);
-            plus += 0.03f;
+            Griddle.gate.cellsScript[i, row].fLetsPaintToltip(timeout);
+            timeout += 0.03f;
         }
 
         fUseHint(1);
@@ -149,25 +149,25 @@ public class Griddle_Button_Toltip : MonoBehaviour {
         if (Griddle.gate.finish)
             return;
 
-        int tmpX = 0, tmpY = 0;
+        int blockX = 0, blockY = 0;
         // Board is cut into ROWS_IN_DESK blocks; sizes that are not multiples lose their trailing
         // cells from the block hint.
         int[,] desk = new int[Griddle.gate.girdSize[0] / Const.ROWS_IN_DESK, Griddle.gate.girdSize[1] / Const.ROWS_IN_DESK];
-        for (tmpX = 0; tmpX < Griddle.gate.girdSize[0] / Const.ROWS_IN_DESK; tmpX++) {
-            for (tmpY = 0; tmpY < Griddle.gate.girdSize[1] / Const.ROWS_IN_DESK; tmpY++) {
-                int tmp = 0;
+        for (blockX = 0; blockX < Griddle.gate.girdSize[0] / Const.ROWS_IN_DESK; blockX++) {
+            for (blockY = 0; blockY < Griddle.gate.girdSize[1] / Const.ROWS_IN_DESK; blockY++) {
+                int mustPaint = 0;
                 for (i = 0; i < Const.ROWS_IN_DESK; i++) {
                     for (j = 0; j < Const.ROWS_IN_DESK; j++) {
-                        if (Griddle.gate.paintedCells[i + tmpX * Const.ROWS_IN_DESK, j + tmpY * Const.ROWS_IN_DESK] == Griddle.paint) {
-                            desk[tmpX, tmpY]++;
+                        if (Griddle.gate.paintedCells[i + blockX * Const.ROWS_IN_DESK, j + blockY * Const.ROWS_IN_DESK] == Griddle.paint) {
+                            desk[blockX, blockY]++;
                         }
-                        if (Griddle.gate.controlCells[i + tmpX * Const.ROWS_IN_DESK, j + tmpY * Const.ROWS_IN_DESK] == Griddle.paint) {
-                            tmp++;
+                        if (Griddle.gate.controlCells[i + blockX * Const.ROWS_IN_DESK, j + blockY * Const.ROWS_IN_DESK] == Griddle.paint) {
+                            mustPaint++;
                         }
                     }
                 }
                 // Score is how many target cells in the block are still unpainted.
-                desk[tmpX, tmpY] = tmp - desk[tmpX, tmpY];
+                desk[blockX, blockY] = mustPaint - desk[blockX, blockY];
             }
         }
 
@@ -182,17 +182,17 @@ public class Griddle_Button_Toltip : MonoBehaviour {
         // Same redraw-until-match as the row hint; terminates because at least one block holds the
         // max.
         for (int k = Griddle.gate.paintedTrueCellsCount; k < Griddle.gate.controlCellsCount;) {
-            tmpX = Random.Range(0, Griddle.gate.girdSize[0] / Const.ROWS_IN_DESK);
-            tmpY = Random.Range(0, Griddle.gate.girdSize[1] / Const.ROWS_IN_DESK);
-            if (desk[tmpX, tmpY] == max)
+            blockX = Random.Range(0, Griddle.gate.girdSize[0] / Const.ROWS_IN_DESK);
+            blockY = Random.Range(0, Griddle.gate.girdSize[1] / Const.ROWS_IN_DESK);
+            if (desk[blockX, blockY] == max)
                 break;
         }
 
-        float plus = 0f;
+        float timeout = 0f;
         for (i = 0; i < Const.ROWS_IN_DESK; i++) {
             for (j = 0; j < Const.ROWS_IN_DESK; j++) {
-                Griddle.gate.cellsScript[i + tmpX * Const.ROWS_IN_DESK, j + tmpY * Const.ROWS_IN_DESK].fLetsPaintToltip(plus);
-                plus += 0.02f;
+                Griddle.gate.cellsScript[i + blockX * Const.ROWS_IN_DESK, j + blockY * Const.ROWS_IN_DESK].fLetsPaintToltip(timeout);
+                timeout += 0.02f;
             }
         }
 

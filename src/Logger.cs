@@ -67,17 +67,17 @@ public class Logger : MonoBehaviour
 	public void fSaveLogToFile()
 	{
 		XmlDocument doc = new XmlDocument();
-		XmlNode stw = doc.AppendChild(doc.CreateElement("Log"));
+		XmlNode root = doc.AppendChild(doc.CreateElement("Log"));
 
 		for (int i = 0; i < logList.Count;  i++) 
 		{
 			// Indexed element names, since XML element names cannot repeat the same slot order
 			// otherwise.
-			XmlElement xes = doc.CreateElement("Log_" + i);
-			xes.SetAttribute("time", logList[i].time);
-			xes.SetAttribute("key",  logList[i].key);
-			xes.SetAttribute("item", "" + logList[i].item);
-			stw.AppendChild(xes);
+			XmlElement element = doc.CreateElement("Log_" + i);
+			element.SetAttribute("time", logList[i].time);
+			element.SetAttribute("key",  logList[i].key);
+			element.SetAttribute("item", "" + logList[i].item);
+			root.AppendChild(element);
 		}
 
 		currentDate = System.DateTime.Now;

@@ -75,10 +75,10 @@ public class MiniGame_Controller : MonoBehaviour
 	}
 	
 	Vector3 fGetVector(){
-		Vector3 tVec=Pos[Random.Range(0, Pos.Count)];
+		Vector3 position=Pos[Random.Range(0, Pos.Count)];
 		// Removes the chosen slot so no two cards share a position.
-		Pos.Remove(tVec);
-		return tVec;
+		Pos.Remove(position);
+		return position;
 	}
 	
 	/// <summary>

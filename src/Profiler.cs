@@ -17,18 +17,17 @@ public class Profiler : ProfilerData
     {
         curentDocument = playerDocument;
 
-        XmlNode xDoc = playerDocument.FirstChild;
+        XmlNode player = playerDocument.FirstChild;
 
-        XmlElement shop = xDoc[ProfilerConstants.shop_NodeName];
+        XmlElement shop = player[ProfilerConstants.shop_NodeName];
 
         money = System.Convert.ToInt32(Decrypter.fDecrypt(shop.GetAttribute(ProfilerConstants.shop_Money_AttributeName)));
         hints = System.Convert.ToInt32(Decrypter.fDecrypt(shop.GetAttribute(ProfilerConstants.shop_Hints_AttributeName + 0)));
 
-        XmlNode xLevels = xDoc[ProfilerConstants.levels_NodeName];
+        XmlElement levels = player[ProfilerConstants.levels_NodeName];
 
-        shop = (XmlElement)xLevels;
         // Booster is stored unencrypted and capped at 100.
-        booster = (float)System.Convert.ToDouble(shop.GetAttribute(ProfilerConstants.levels_Booster_Count_AttributeName));
+        booster = (float)System.Convert.ToDouble(levels.GetAttribute(ProfilerConstants.levels_Booster_Count_AttributeName));
         if (booster > 100) booster = 100;
 
         // Level counts every level whose status is true across all packs; it adds to the current
@@ -37,8 +36,8 @@ public class Profiler : ProfilerData
         {
             for (int x = 0; x < LVL.gate.LevelsInPack; x++)
             {
-                shop = xLevels[ProfilerConstants.levels_packHeader + y + ProfilerConstants.levels_levelHeader + x];
-                if (System.Convert.ToBoolean(Decrypter.fDecrypt(shop.GetAttribute(ProfilerConstants.levels_Status_AttributeName))))
+                XmlElement levelNode = levels[ProfilerConstants.levels_packHeader + y + ProfilerConstants.levels_levelHeader + x];
+                if (System.Convert.ToBoolean(Decrypter.fDecrypt(levelNode.GetAttribute(ProfilerConstants.levels_Status_AttributeName))))
                     level += 1;
             }
         }

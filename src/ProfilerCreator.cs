@@ -23,9 +23,9 @@ public class ProfilerCreator : ProfilerData
         headerChild.InnerText = name;
 
         playerDoc = new XmlDocument();
-        headerNode = playerDoc.CreateElement(playerNodeName);
-        headerNode.SetAttribute(playerNodeAttributeName, name);
-        XmlNode player = playerDoc.AppendChild(headerNode);
+        XmlElement playerNode = playerDoc.CreateElement(playerNodeName);
+        playerNode.SetAttribute(playerNodeAttributeName, name);
+        XmlNode player = playerDoc.AppendChild(playerNode);
         
         // Every section the loader reads must be created here, or loading the new profile fails on
         // a missing node.
@@ -99,15 +99,15 @@ public class ProfilerCreator : ProfilerData
     private static void fCreateTrophies(XmlNode player)
     {
         XmlNode TrophiesNode = player.AppendChild(playerDoc.CreateElement(trophies_NodeName));
-        XmlElement node1 = (XmlElement)TrophiesNode.AppendChild(playerDoc.CreateElement(trophies_Count_NodeName));
-        XmlElement node2 = (XmlElement)TrophiesNode.AppendChild(playerDoc.CreateElement(trophies_Showed_NodeName));
+        XmlElement countNode = (XmlElement)TrophiesNode.AppendChild(playerDoc.CreateElement(trophies_Count_NodeName));
+        XmlElement showedNode = (XmlElement)TrophiesNode.AppendChild(playerDoc.CreateElement(trophies_Showed_NodeName));
         XmlElement hints = (XmlElement)TrophiesNode.AppendChild(playerDoc.CreateElement(trophies_Hints_NodeName));
         // Count and showed attributes share the same name for a given index; the loader tells them
         // apart by parent element.
         for (int i = 0; i < TrophiesController.trophies.Length; i++)
         {
-            node1.SetAttribute(trophies_AttributeName + i, Encrypter.fEncrypt("0"));
-            node2.SetAttribute(trophies_AttributeName + i, Encrypter.fEncrypt("FALSE"));
+            countNode.SetAttribute(trophies_AttributeName + i, Encrypter.fEncrypt("0"));
+            showedNode.SetAttribute(trophies_AttributeName + i, Encrypter.fEncrypt("FALSE"));
         }
         // One used-hints counter per level across every pack, read back into
         // TrophiesController.usedHints.

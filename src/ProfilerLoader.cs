@@ -103,13 +103,13 @@ public class ProfilerLoader : ProfilerData
         }
     }
     private static void fLoadTrophies(XmlNode player) {
-        XmlElement node1 = player[trophies_NodeName][trophies_Count_NodeName];
-        XmlElement node2 = player[trophies_NodeName][trophies_Showed_NodeName];
+        XmlElement countNode = player[trophies_NodeName][trophies_Count_NodeName];
+        XmlElement showedNode = player[trophies_NodeName][trophies_Showed_NodeName];
         XmlElement hintsAmount = player[trophies_NodeName][trophies_Hints_NodeName]; 
 
         for (int i = 0; i < TrophiesController.trophies.Length; i++) {
-            TrophiesController.trophies[i].amount = Convert.ToInt32(Decrypter.fDecrypt(node1.GetAttribute(trophies_AttributeName + i)));
-            TrophiesController.trophies[i].showed = Convert.ToBoolean(Decrypter.fDecrypt(node2.GetAttribute(trophies_AttributeName + i)));
+            TrophiesController.trophies[i].amount = Convert.ToInt32(Decrypter.fDecrypt(countNode.GetAttribute(trophies_AttributeName + i)));
+            TrophiesController.trophies[i].showed = Convert.ToBoolean(Decrypter.fDecrypt(showedNode.GetAttribute(trophies_AttributeName + i)));
         }
 
         for (int i = 0; i < LVL.gate.PackCount; i++) {

@@ -86,14 +86,14 @@ public class ProfilerSaver : ProfilerData
     public static void fSaveTrophies()
     {
         XmlElement trophiesNode = ProfilerSystems.fGetNodeOfSelectProfile()[trophies_NodeName];
-        XmlElement node1 = trophiesNode[trophies_Count_NodeName];
-        XmlElement node2 = trophiesNode[trophies_Showed_NodeName];
+        XmlElement countNode = trophiesNode[trophies_Count_NodeName];
+        XmlElement showedNode = trophiesNode[trophies_Showed_NodeName];
         XmlElement hints = trophiesNode[trophies_Hints_NodeName];
 
         for (int i = 0; i < TrophiesController.trophies.Length; i++)
         {
-            node1.SetAttribute(trophies_AttributeName + i, Encrypter.fEncrypt(TrophiesController.trophies[i].amount + string.Empty));
-            node2.SetAttribute(trophies_AttributeName + i, Encrypter.fEncrypt(TrophiesController.trophies[i].showed + string.Empty));
+            countNode.SetAttribute(trophies_AttributeName + i, Encrypter.fEncrypt(TrophiesController.trophies[i].amount + string.Empty));
+            showedNode.SetAttribute(trophies_AttributeName + i, Encrypter.fEncrypt(TrophiesController.trophies[i].showed + string.Empty));
         }
         for (int i = 0; i < LVL.gate.PackCount; i++)
         {

@@ -101,12 +101,12 @@ public class Shop_ButtonEngine : MonoBehaviour
         fSetPrice(mistakes, (lifes.Length + hints.Length));
     }
 
-    private void fSetPrice(Shop_PriceList[] priceList, int num)
+    private void fSetPrice(Shop_PriceList[] priceList, int offset)
     {
         for (int i = 0; i < priceList.Length; i++)
         {
             int price = Status.isFreemium ? priceList[i].priceFreemium : priceList[i].pricePremium;
-            itemPrice[num + i] = price;
+            itemPrice[offset + i] = price;
             bool enable = Status.isFreemium ? priceList[i].enabledFreemium : priceList[i].enabledPremium;
             // A disabled item keeps its price in itemPrice but shows an empty label.
             priceList[i].priceText.text = enable ? price + string.Empty : string.Empty;
@@ -271,9 +271,9 @@ public class Shop_ButtonEngine : MonoBehaviour
         fBuyed();
     }
 
-    private void fBuyHints(int num)
+    private void fBuyHints(int hint)
     {
-        LVL.gate.Hints[num]++;
+        LVL.gate.Hints[hint]++;
         TrophiesController.fAddHints(1);
         fBuyed();
     }

@@ -30,10 +30,10 @@ public class Splasher : MonoBehaviour
         {
             for (int i = 0; i < splash.Length; i++)
             {
-                string way = Application.dataPath + "/../logo/splash" + (i + 1) + ".png";
-                string way2 = Application.dataPath + "/../logo/splash" + (i + 1) + ".jpg";
+                string pngWay = Application.dataPath + "/../logo/splash" + (i + 1) + ".png";
+                string jpgWay = Application.dataPath + "/../logo/splash" + (i + 1) + ".jpg";
 
-                string curWay = File.Exists(way) ? way : File.Exists(way2) ? way2 : string.Empty;
+                string curWay = File.Exists(pngWay) ? pngWay : File.Exists(jpgWay) ? jpgWay : string.Empty;
                 // A missing file is skipped, but count only grows for loaded images, so later
                 // images go into lower-numbered counts and the list should have no gaps.
                 if (curWay == string.Empty) continue;

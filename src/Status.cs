@@ -37,8 +37,8 @@ public static class Status
         }
         catch
         {
-            TextAsset finishXmlInfo = (TextAsset)Resources.Load("Game");
-            doc.LoadXml(finishXmlInfo.text);
+            TextAsset file = (TextAsset)Resources.Load("Game");
+            doc.LoadXml(file.text);
         }
 
         // FirstChild must be the root element, so the file cannot start with an XML declaration or
@@ -111,15 +111,15 @@ public static class Status
             showCheats = false;
         }
 
-        bool fFullScreen = false;
+        bool fullScreen = false;
         try
         {
             // A missing or invalid fullScreen attribute leaves it false; a saved profile's current
             // screen mode comes first.
-            fFullScreen = Convert.ToBoolean(root.GetAttribute("fullScreen"));
+            fullScreen = Convert.ToBoolean(root.GetAttribute("fullScreen"));
         }
         catch { }
-        Options.fFullScreen(ProfilerData.saveExist ? Screen.fullScreen : fFullScreen);
+        Options.fFullScreen(ProfilerData.saveExist ? Screen.fullScreen : fullScreen);
     }
 
     private static void fSetDifferences(bool lifes, bool freemium, bool mobile, bool trophies, bool loadUrl = false)

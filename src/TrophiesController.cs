@@ -55,18 +55,18 @@ public class TrophiesController
 	/// the later blocks overwrite slots 0 to 19 with named keys. The data array needs at least 20
 	/// entries or the fixed indexes throw.
 	/// </summary>
-	public static void fPrepareTrophies(TrophieData[] t)
+	public static void fPrepareTrophies(TrophieData[] data)
 	{
-		trophies = new Trophie[t.Length];
-		for(int i = 0; i < t.Length; i++)
+		trophies = new Trophie[data.Length];
+		for(int i = 0; i < data.Length; i++)
 		{
 			trophies[i] = new Trophie();
 			trophies[i].name = Localizator.fGetText("achievements_txt_name_" + i);
 			trophies[i].description = Localizator.fGetText("achievements_txt_description_" + i);
 			trophies[i].rewardText = Localizator.fGetText("achievements_txt_reward_" + i);
-			trophies[i].amountToGet = t[i].amountToGet;
-			trophies[i].reward = t[i].reward;
-			trophies[i].sprite = t[i].sprite;
+			trophies[i].amountToGet = data[i].amountToGet;
+			trophies[i].reward = data[i].reward;
+			trophies[i].sprite = data[i].sprite;
 		}
 		
 		//Normal trophie			
@@ -76,9 +76,9 @@ public class TrophiesController
 			trophies[i].name = Localizator.fGetText("achievements_txt_world0" + (i+1) + "_name");
 			trophies[i].description = Localizator.fGetText("achievements_txt_world0" + (i+1) + "_description");
 			trophies[i].rewardText = Localizator.fGetText("achievements_txt_world0" + (i+1) + "_reward");
-			trophies[i].amountToGet = t[i].amountToGet;
-			trophies[i].reward = t[i].reward;		
-			trophies[i].sprite = t[i].sprite;
+			trophies[i].amountToGet = data[i].amountToGet;
+			trophies[i].reward = data[i].reward;		
+			trophies[i].sprite = data[i].sprite;
 		}
 		
 		//Stars
@@ -86,131 +86,131 @@ public class TrophiesController
 		trophies[5].name = Localizator.fGetText("achievements_txt_stars01_name");
 		trophies[5].description = Localizator.fGetText("achievements_txt_stars01_description");
 		trophies[5].rewardText = Localizator.fGetText("achievements_txt_stars01_reward");
-		trophies[5].amountToGet = t[5].amountToGet;
-		trophies[5].reward = t[5].reward;		
-		trophies[5].sprite = t[5].sprite;
+		trophies[5].amountToGet = data[5].amountToGet;
+		trophies[5].reward = data[5].reward;		
+		trophies[5].sprite = data[5].sprite;
 				
 		//Currency
 		trophies[6] = new Trophie();
 		trophies[6].name = Localizator.fGetText("achievements_txt_currency01_name");
 		trophies[6].description = Localizator.fGetText("achievements_txt_currency01_description");
 		trophies[6].rewardText = Localizator.fGetText("achievements_txt_currency01_reward");
-		trophies[6].amountToGet = t[6].amountToGet;
-		trophies[6].reward = t[6].reward;		
-		trophies[6].sprite = t[6].sprite;
+		trophies[6].amountToGet = data[6].amountToGet;
+		trophies[6].reward = data[6].reward;		
+		trophies[6].sprite = data[6].sprite;
 			
 		//Время
 		trophies[7] = new Trophie();
 		trophies[7].name = Localizator.fGetText("achievements_txt_intime01_name");
 		trophies[7].description = Localizator.fGetText("achievements_txt_intime01_description");
 		trophies[7].rewardText = Localizator.fGetText("achievements_txt_intime01_reward");
-		trophies[7].amountToGet = t[7].amountToGet;
-		trophies[7].reward = t[7].reward;		
-		trophies[7].sprite = t[7].sprite;
+		trophies[7].amountToGet = data[7].amountToGet;
+		trophies[7].reward = data[7].reward;		
+		trophies[7].sprite = data[7].sprite;
 		
 		//Обучение
 		trophies[8] = new Trophie();
 		trophies[8].name = Localizator.fGetText("achievements_txt_training01_name");
 		trophies[8].description = Localizator.fGetText("achievements_txt_training01_description");
 		trophies[8].rewardText = Localizator.fGetText("achievements_txt_training01_reward");
-		trophies[8].amountToGet = t[8].amountToGet;
-		trophies[8].reward = t[8].reward;		
-		trophies[8].sprite = t[8].sprite;
+		trophies[8].amountToGet = data[8].amountToGet;
+		trophies[8].reward = data[8].reward;		
+		trophies[8].sprite = data[8].sprite;
 		
 		
 		trophies[9] = new Trophie();
 		trophies[9].name = Localizator.fGetText("achievements_txt_alltrophies_name");
 		trophies[9].description = Localizator.fGetText("achievements_txt_alltrophies_description");
 		trophies[9].rewardText = Localizator.fGetText("achievements_txt_alltrophies_reward");
-		trophies[9].amountToGet = t[9].amountToGet;
-		trophies[9].reward = t[9].reward;		
-		trophies[9].sprite = t[9].sprite;
+		trophies[9].amountToGet = data[9].amountToGet;
+		trophies[9].reward = data[9].reward;		
+		trophies[9].sprite = data[9].sprite;
 		
 		//Подсказки
 		trophies[10] = new Trophie();
 		trophies[10].name = Localizator.fGetText("achievements_txt_hints01_name");
 		trophies[10].description = Localizator.fGetText("achievements_txt_hints01_description");
 		trophies[10].rewardText = Localizator.fGetText("achievements_txt_hints01_reward");
-		trophies[10].amountToGet = t[10].amountToGet;
-		trophies[10].reward = t[10].reward;		
-		trophies[10].sprite = t[10].sprite;
+		trophies[10].amountToGet = data[10].amountToGet;
+		trophies[10].reward = data[10].reward;		
+		trophies[10].sprite = data[10].sprite;
 		//Покупка жизней
 		trophies[11] = new Trophie();
 		trophies[11].name = Localizator.fGetText("achievements_txt_lives01_buy_name");
 		trophies[11].description = Localizator.fGetText("achievements_txt_lives01_buy_description");
 		trophies[11].rewardText = Localizator.fGetText("achievements_txt_lives01_buy_reward");
-		trophies[11].amountToGet = t[11].amountToGet;
-		trophies[11].reward = t[11].reward;		
-		trophies[11].sprite = t[11].sprite;	
+		trophies[11].amountToGet = data[11].amountToGet;
+		trophies[11].reward = data[11].reward;		
+		trophies[11].sprite = data[11].sprite;	
 		
 		//Подсказки
 		trophies[12] = new Trophie();
 		trophies[12].name = Localizator.fGetText("achievements_txt_hints02_name");
 		trophies[12].description = Localizator.fGetText("achievements_txt_hints02_description");
 		trophies[12].rewardText = Localizator.fGetText("achievements_txt_hints02_reward");
-		trophies[12].amountToGet = t[12].amountToGet;
-		trophies[12].reward = t[12].reward;		
-		trophies[12].sprite = t[12].sprite;
+		trophies[12].amountToGet = data[12].amountToGet;
+		trophies[12].reward = data[12].reward;		
+		trophies[12].sprite = data[12].sprite;
 				
 		//Stars
 		trophies[13] = new Trophie();
 		trophies[13].name = Localizator.fGetText("achievements_txt_stars02_name");
 		trophies[13].description = Localizator.fGetText("achievements_txt_stars02_description");
 		trophies[13].rewardText = Localizator.fGetText("achievements_txt_stars02_reward");
-		trophies[13].amountToGet = t[13].amountToGet;
-		trophies[13].reward = t[13].reward;		
-		trophies[13].sprite = t[13].sprite;
+		trophies[13].amountToGet = data[13].amountToGet;
+		trophies[13].reward = data[13].reward;		
+		trophies[13].sprite = data[13].sprite;
 		
 		//Подбор кключей
 		trophies[14] = new Trophie();
 		trophies[14].name = Localizator.fGetText("achievements_txt_allkeys_name");
 		trophies[14].description = Localizator.fGetText("achievements_txt_allkeys_description");
 		trophies[14].rewardText = Localizator.fGetText("achievements_txt_allkeys_reward");
-		trophies[14].amountToGet = t[14].amountToGet;
-		trophies[14].reward = t[14].reward;		
-		trophies[14].sprite = t[14].sprite;
+		trophies[14].amountToGet = data[14].amountToGet;
+		trophies[14].reward = data[14].reward;		
+		trophies[14].sprite = data[14].sprite;
 		
 		trophies[15] = new Trophie();
 		trophies[15].name = Localizator.fGetText("achievements_txt_hints01_no_name");
 		trophies[15].description = Localizator.fGetText("achievements_txt_hints01_no_description");
 		trophies[15].rewardText = Localizator.fGetText("achievements_txt_hints01_no_reward");
-		trophies[15].amountToGet = t[15].amountToGet;
-		trophies[15].reward = t[15].reward;		
-		trophies[15].sprite = t[15].sprite;
+		trophies[15].amountToGet = data[15].amountToGet;
+		trophies[15].reward = data[15].reward;		
+		trophies[15].sprite = data[15].sprite;
 		
 		trophies[16] = new Trophie();
 		trophies[16].name = Localizator.fGetText("achievements_txt_hints02_no_name");
 		trophies[16].description = Localizator.fGetText("achievements_txt_hints02_no_description");
 		trophies[16].rewardText = Localizator.fGetText("achievements_txt_hints02_no_reward");
-		trophies[16].amountToGet = t[16].amountToGet;
-		trophies[16].reward = t[16].reward;		
-		trophies[16].sprite = t[16].sprite;
+		trophies[16].amountToGet = data[16].amountToGet;
+		trophies[16].reward = data[16].reward;		
+		trophies[16].sprite = data[16].sprite;
 		
 		//Сыграем  раз!++
 		trophies[17] = new Trophie();
 		trophies[17].name = Localizator.fGetText("achievements_txt_minigame01_name");
 		trophies[17].description = Localizator.fGetText("achievements_txt_minigame01_description");
 		trophies[17].rewardText = Localizator.fGetText("achievements_txt_minigame01_reward");
-		trophies[17].amountToGet = t[17].amountToGet;
-		trophies[17].reward = t[17].reward;		
-		trophies[17].sprite = t[17].sprite;
+		trophies[17].amountToGet = data[17].amountToGet;
+		trophies[17].reward = data[17].reward;		
+		trophies[17].sprite = data[17].sprite;
 		//Сыграем  раз!++
 		trophies[18] = new Trophie();
 		trophies[18].name = Localizator.fGetText("achievements_txt_minigame02_name");
 		trophies[18].description = Localizator.fGetText("achievements_txt_minigame02_description");
 		trophies[18].rewardText = Localizator.fGetText("achievements_txt_minigame02_reward");
-		trophies[18].amountToGet = t[18].amountToGet;
-		trophies[18].reward = t[18].reward;		
-		trophies[18].sprite = t[18].sprite;
+		trophies[18].amountToGet = data[18].amountToGet;
+		trophies[18].reward = data[18].reward;		
+		trophies[18].sprite = data[18].sprite;
 		
 		//Stars
 		trophies[19] = new Trophie();
 		trophies[19].name = Localizator.fGetText("achievements_txt_stars03_name");
 		trophies[19].description = Localizator.fGetText("achievements_txt_stars03_description");
 		trophies[19].rewardText = Localizator.fGetText("achievements_txt_stars03_reward");
-		trophies[19].amountToGet = t[19].amountToGet;
-		trophies[19].reward = t[19].reward;		
-		trophies[19].sprite = t[19].sprite;
+		trophies[19].amountToGet = data[19].amountToGet;
+		trophies[19].reward = data[19].reward;		
+		trophies[19].sprite = data[19].sprite;
 	}
 	
 	//Получено/неполучено
@@ -339,7 +339,7 @@ public class TrophiesController
 		// Integer division, so a partial world at the end is never checked.
 		for(int i = 0; i < LVL.gate.PackCount / LVL.gate.PacksInWorld; i++)
 		{
-			int a = 0;
+			int levels = 0;
 			for(int j = LVL.gate.PacksInWorld * i; j < LVL.gate.PacksInWorld + LVL.gate.PacksInWorld * i; j++)
 			{
 				for(int k = 0; k < LVL.gate.LevelsInPack; k++)
@@ -347,13 +347,13 @@ public class TrophiesController
 				
 					if(LVL.gate.LevelStars[j,k] > 0 && usedHints[j,k] == 0)
 					{
-						a++;
+						levels++;
 					}
 				}
 			}
-			// Every level of the world must qualify. For example, 4 packs of 5 levels needs a
+			// Every level of the world must qualify. For example, 4 packs of 5 levels needs levels
 			// equal to 20.
-			if(a == (LVL.gate.LevelsInPack * LVL.gate.PacksInWorld))
+			if(levels == (LVL.gate.LevelsInPack * LVL.gate.PacksInWorld))
 			{
 				trophies[15].amount = 1;
 				break;

@@ -82,10 +82,10 @@ public class TrophiesRoom : MonoBehaviour, ISwipe
     	{
     		return;
     	}
-        GameObject T = Instantiate (trophie);
-        T.transform.SetParent(pages);
+        GameObject trophyCell = Instantiate (trophie);
+        trophyCell.transform.SetParent(pages);
         TrophieObj.gate.rect.anchoredPosition = new Vector2(trophieBasePos.x + trophieStep.x * x + pageStep.x * p, trophieBasePos.y + trophieStep.y * y);
-        T.transform.localScale = Vector3.one;
+        trophyCell.transform.localScale = Vector3.one;
         TrophieObj.gate.icon.sprite = TrophiesController.fTrophieDone(id) ? TrophiesController.trophies[id].sprite : lockedTrophie;
         TrophieObj.gate.header.text = TrophiesController.trophies[id].name;
         
@@ -103,10 +103,10 @@ public class TrophiesRoom : MonoBehaviour, ISwipe
     	{
     		return;
     	}
-        GameObject T = Instantiate (toltipObj);
-        T.transform.SetParent(toltip);
+        GameObject toltipCell = Instantiate (toltipObj);
+        toltipCell.transform.SetParent(toltip);
         TrophieObj.gate.rect.anchoredPosition = new Vector2(toltipBasePos.x + toltipStep.x * x + pageStep.x * p, toltipBasePos.y + toltipStep.y * y);
-        T.transform.localScale = Vector3.one;
+        toltipCell.transform.localScale = Vector3.one;
         
         TrophieObj.gate.header.text = TrophiesController.trophies[id].description;
         TrophieObj.gate.description.text = TrophiesController.trophies[id].rewardText;

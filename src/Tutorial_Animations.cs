@@ -24,8 +24,8 @@ public class Tutorial_Animations : MonoBehaviour
 	/// </summary>
 	public IEnumerator fCellBlinked()
 	{
-		int time = 10;
-		for (int i = 0; i < time; i++) 
+		int count = 10;
+		for (int i = 0; i < count; i++) 
 		{
 			fBlink();
 			yield return new WaitForSeconds(0.15f);
@@ -182,7 +182,7 @@ public class Tutorial_Animations : MonoBehaviour
 		t.localPosition = steps[0];
 		Vector3 target = steps[1];
 
-		int ii = 0;
+		int cell = 0;
 
 		int timer = 0;
 		
@@ -196,17 +196,17 @@ public class Tutorial_Animations : MonoBehaviour
 			
 			t.localPosition = V.fMoveTowards(t.localPosition, target);
 
-			// While heading to steps[2], the cell at index ii lights once timer passes (1 +
-			// ii*0.1) seconds' worth of frames. For example, the third cell (ii = 2) lights at
+			// While heading to steps[2], the cell at index `cell` lights once timer passes (1 +
+			// cell*0.1) seconds' worth of frames. For example, the third cell (cell = 2) lights at
 			// 1.2*frameRate.
-			if(target == steps[2] && timer >= (1 + ii * 0.1f) * Const.frameRate)
+			if(target == steps[2] && timer >= (1 + cell * 0.1f) * Const.frameRate)
 			{
-				// ii keeps counting past the last cell, so this guard stops an out-of-range index.
-				if(ii < xx.Length)
+				// cell keeps counting past the last cell, so this guard stops an out-of-range index.
+				if(cell < xx.Length)
 				{
-					Griddle.gate.cellsScript[xx[ii], yy[ii]].fTutorailShowCell(true);
+					Griddle.gate.cellsScript[xx[cell], yy[cell]].fTutorailShowCell(true);
 				}
-				ii++;
+				cell++;
 			}
 
 			// Checks target against steps[0]. Target only becomes steps[0] at the reset, which
@@ -237,7 +237,7 @@ public class Tutorial_Animations : MonoBehaviour
 				target = steps[1];
 				V.fSetSpeed(steps[0], target, time);
 				timer = 0;
-				ii = 0;
+				cell = 0;
 
 				for (int i = 0; i < xx.Length; i++) 
 				{
@@ -427,7 +427,7 @@ public class Tutorial_Animations : MonoBehaviour
 		t.localPosition = steps[0];
 		Vector3 target = steps[1];
 		
-		int ii = 0;
+		int row = 0;
 		
 		int timer = 0;
 		
@@ -448,11 +448,11 @@ public class Tutorial_Animations : MonoBehaviour
 			// frameRate, and the modulo then throws.
 			if(target == steps[1] && timer % (int)(time/y.Length * Const.frameRate) == 0)
 			{
-				if(ii < y.Length)
+				if(row < y.Length)
 				{
-					Griddle.gate.cellsScript[x, y[ii]].fSetEndPoint(ii + 1);
+					Griddle.gate.cellsScript[x, y[row]].fSetEndPoint(row + 1);
 				}
-				ii++;
+				row++;
 			}
 			
 			if(timer >= (time + 0.5f) * Const.frameRate && t.localPosition == target && target == steps[1])
@@ -473,7 +473,7 @@ public class Tutorial_Animations : MonoBehaviour
 				target = steps[1];
 				V.fSetSpeed(steps[0], target, time);
 				timer = 0;
-				ii = 0;
+				row = 0;
 				if(render != null){render.sprite = mouses[0];}
 
 				// Clears the demo strokes so the next loop starts from an empty board.

@@ -135,14 +135,14 @@ public class Tutorial_Free_Level0 : MonoBehaviour
         Tutorial_Static.avaliable = TS[TC.page].avaliable;
         
         // Marks the interactive cells in the 10x10 grid for the blink effect.
-        int[,] f = new int[10, 10];
+        int[,] blink = new int[10, 10];
         for(int i = 0; i < 10; i++)
         {
         	for(int j = 0; j < 10; j++)
         	{
         		if(Tutorial_Static.okAvaliable[i,j] || Tutorial_Static.crossAvaliable[i,j] || Tutorial_Static.avaliable[i,j])
 	            {
-	                f[i,j] = 1;
+	                blink[i,j] = 1;
 	            }
         	}
         }
@@ -201,7 +201,7 @@ public class Tutorial_Free_Level0 : MonoBehaviour
             }
         }
         
-        TA.StartCoroutine(TA.fBlinkBoard(f));
+        TA.StartCoroutine(TA.fBlinkBoard(blink));
         
         switch(TC.page)
         {
