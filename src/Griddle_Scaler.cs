@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class Griddle_Scaler : MonoBehaviour
@@ -187,6 +186,4 @@ public class Griddle_Scaler : MonoBehaviour
         zoomMinus.enable = Tutorial_Static.enableZoom && zoom > GSD.minScale;
         zoomPhus.enable = Tutorial_Static.enableZoom && zoom < GSD.maxScale;
     }
-
-    static Dictionary<string, int> bg;
 }

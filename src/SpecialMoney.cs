@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Bonus coins for a level: a per-grid-size cap and a seeded drop table.
@@ -11,7 +10,6 @@ public class SpecialMoney {
 	private const int CHANCE_SECOND_COLUM = 35;
 
 	private static int SPECIAL_MONEY_COST = 100;
-	private static Dictionary<string, int> bh;
 
 	/// <summary>
 	/// Ten rows, one for each possible coin (MAX_MONEY_PER_LEVEL), and three alternative values per

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Xml;
-using System.Collections.Generic;
 
 /// <summary>
 /// Platform flags loaded once from Game.xml, which decide lives, freemium, mobile, trophies and URL
@@ -24,7 +23,6 @@ public static class Status
     public static string platform = "windows_solrozo_premium";
     public static string language = "en";
     public static bool useTrophies = true;
-    private static Dictionary<string, int> bi;
     public static void fSetPlatform()
     {
         XmlDocument doc = new XmlDocument();
